@@ -1,0 +1,10 @@
+namespace IMODELS
+{
+    /// <summary>
+    /// 脚本库
+    /// </summary>
+    class IMScriptServices
+    {
+    
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace Mall
+{
+    public class Global : System.Web.HttpApplication
+    {
+        private void Application_Start(object sender, EventArgs e)
+        {
+        }
+
+        private void Application_End(object sender, EventArgs e)
+        {
+        }
+
+        private void Application_Error(object sender, EventArgs e)
+        {
+        }
+
+        private void Session_Start(object sender, EventArgs e)
+        {
+        }
+
+        private void Session_End(object sender, EventArgs e)
+        {
+        }
+    }
+}

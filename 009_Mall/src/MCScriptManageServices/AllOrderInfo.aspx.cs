@@ -1,0 +1,21 @@
+using System;
+using BLL.Models;
+
+namespace Mall.MCScriptManageServices
+{
+    public partial class AllOrderInfo : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //返回json 数据
+            var start = Request["start"] == null ? "0" : Request["start"].ToString();
+            var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
+            var jsontxt = string.Empty;
+            //订单信息
+            var orderdbll = new MOrderModels();
+
+            jsontxt = orderdbll.AllOrder(start, limit, "");
+            Response.Write(jsontxt);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Web.UI;
+
+using BLL.Models;
+using MODEL;
+
+namespace Mall.MCScriptManageServices
+{
+    public partial class GetShipById : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            String id = Request["id"] == null ? "id" : Request["id"].ToString();
+            MShipMModels shipman = new MShipMModels();
+            string re = string.Empty;
+            re = shipman.GetShipById(id);
+            Response.Write(re);
+        }
+    }
+}

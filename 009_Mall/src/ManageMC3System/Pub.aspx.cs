@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using BLL.Models;
+
+namespace Mall.ManageMC3System
+{
+    public partial class Pub : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+           
+            
+            
+           
+        }
+    }
+}

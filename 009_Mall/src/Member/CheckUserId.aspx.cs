@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using BLL.Models;
+
+namespace Mall.Member
+{
+    public partial class CheckUserId : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string id;
+            id = Request["id"] == null ? "" : Request["id"].ToString();
+            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            string name = MemberModels.CheckUserId();
+            string userid = MemberModels.GetUserIdByName(name);
+            MemberModels.SetFav(userid, id);
+
+        }
+    }
+}

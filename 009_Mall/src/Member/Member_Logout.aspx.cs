@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace Mall.Member
+{
+    public partial class member_Logout : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.Cookies["MemberName"].Value = "";
+            Session.Abandon();
+            Response.Redirect("/default.aspx");
+        }
+    }
+
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using BLL.Models;
+
+namespace Mall.Order
+{
+    public partial class Order_End : System.Web.UI.Page
+    {
+        protected Top headuc;
+        protected Footer footeruc;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            MODEL.MOrder modelorder = new MODEL.MOrder();
+            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            string user = MemberModels.CheckUserIdOrder();
+            modelorder = (MODEL.MOrder)Session["model_order"];
+            
+            if (Session["model_order"] != null)
+            {
+                modelorder.Userid = Convert.ToInt32(MemberModels.GetUserIdByName(user));
+
+                user = DateTime.Now.ToString("yyyyMMddhhmmss");
+                Random i = new Random();
+                user = user + i.Next(100000); 
+                modelorder.OrderNum = user + i.Next(100000, 999999).ToString();
+
+                BLL.Models.MOrderModels modelorerm = new BLL.Models.MOrderModels();
+                modelorder.OrderTime = DateTime.Now;
+                modelorerm.CreateOrder(modelorder);
+
+                DataTable dt = new DataTable();
+                dt = modelorerm.GetOrderByFiter("ordernum='" + modelorder.OrderNum.ToString() + "' ");
+                string OrderIds = dt.Rows[0]["id"].ToString();
+
+
+                string sql1 = string.Empty;
+                sql1 = Request.Cookies["cart"] == null ? "" : Request.Cookies["cart"].Value.ToString();
+                sql1 = Server.UrlDecode(sql1);
+                string[] ss3;
+                char[] chr3 ={ ',' };
+                ss3 = sql1.Split(chr3);
+                if (ss3.Length == 0)
+                {
+                    ss3[0] = sql1;
+                }
+                for (int ii = 0; ii < ss3.Length; ii++)
+                {
+                    string ss4 = ss3[ii].ToString();
+                    if (ss4.IndexOf("{$s$}") < 0)
+                    {
+                    }
+                    else
+                    {
+                        string[] arrys1, arrys2,arrys3;
+                        string ProductIds;
+                        string Counts, XXCounts, YYCounts;
+                        string XYCounts;
+
+
+                        arrys1 = ss4.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
+
+                        ProductIds = arrys1[0];
+
+                        arrys2 = arrys1[1].Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
+
+                        Counts = arrys2[0];
+                        string str5 = arrys2[1].Replace(" ", "");
+                        arrys3 = str5.Split(new string[] { "\"\"" }, StringSplitOptions.None);
+
+                        XXCounts = arrys3[0].Replace("\"", "");
+                        YYCounts = arrys3[1].Replace("\"", "");
+                        XYCounts = XXCounts + "{$yc$}" + YYCounts;
+
+                      
+                        MODEL.MorderMore modelm = new MODEL.MorderMore();
+                        modelm.OrderId =Convert.ToInt32(OrderIds);
+                        modelm.Productid = Convert.ToInt32(ProductIds);
+                        modelm.OrderTiem = DateTime.Now;
+                        modelm.SessionId = "j";
+                        modelm.Content = "j";
+                        modelm.Intro = "j";
+                        modelm.Price = Convert.ToDecimal("0.0");
+                        modelm.Point = 1;
+                        modelm.Count = Convert.ToInt32(Counts);
+                        modelm.ProductMoreInfo = XYCounts;
+
+                        modelorerm.CreateOrderMore(modelm);
+                    }
+
+                }
+            }
+            Response.Cookies["cart"].Expires = DateTime.Now;
+        }
+
+    }
+    
+ 
+
+
+
+}

@@ -1,0 +1,22 @@
+namespace Mall {
+    
+    
+    public partial class Views {
+        /// <summary>
+        /// headuc control.
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::Top headuc;
+        /// <summary>
+        /// footeruc control.
+        /// </summary>
+        /// <remarks>
+        /// 自动生成的字段。
+        /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
+        /// </remarks>
+        protected global::Footer footeruc;
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Library.SqlProvider;
+using COMM;
+using System.Data;
+using MODEL;
+
+namespace Shop.Models
+{
+    public class MMsgModels
+    {
+        /// <summary>
+        /// 添加留言
+        /// </summary>
+        /// <returns></returns>
+        public bool AddMsg(String userid, String content)
+        {
+            Boolean bret = false;
+            String SqlWhere = "insert into [tb_mc_msg] (userid,content,addDtate) values ( "+userid+",'"+(content ?? string.Empty).Replace("'", "''")+"' ,'"+DateTime.Now.ToString()+"'  )";
+            OleDb db = new OleDb();
+            try
+            {
+                db.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, SqlWhere);
+                bret = true;
+            }
+            catch (Exception)
+            {
+
+            }
+            return bret;
+        }
+
+
+    }
+}
