@@ -58,7 +58,7 @@ namespace DAL
             model.Id = Convert.IsDBNull(dr["id"]) ? 0 : int.Parse(dr["id"].ToString());
             model.AddDate = Convert.IsDBNull(dr["adddate"]) ? Convert.ToDateTime("1900-01-01 01:01:01") : Convert.ToDateTime(dr["adddate"].ToString());
             model.Brand = Convert.IsDBNull(dr["brand"]) ? 0 : int.Parse(dr["brand"].ToString());
-            model.BuyCount = Convert.IsDBNull(dr["buycount"]) ? 0 : 0;
+            model.BuyCount = Convert.IsDBNull(dr["buycount"]) ? 0 : int.Parse(dr["buycount"].ToString());
             model.Classid = Convert.IsDBNull(dr["classid"]) ? 0 : int.Parse(dr["classid"].ToString());
             model.ClickCount = Convert.IsDBNull(dr["clickcount"]) ? 0 : int.Parse(dr["clickcount"].ToString());
             model.Content = Convert.IsDBNull(dr["content"]) ? "" : dr["content"].ToString();
