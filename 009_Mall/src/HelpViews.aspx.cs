@@ -30,9 +30,9 @@ namespace Mall
             string helpview_str = _bllmclass.GetHelpviews();
 
             dt = new DataTable();
-            BLL.Models.MArticleModels bllarticle = new BLL.Models.MArticleModels();
+            Shop.Models.MArticleModels bllarticle = new Shop.Models.MArticleModels();
             //推荐产品: 最新 最热 最近浏览
-            BLL.Models.ProductModels productbll = new BLL.Models.ProductModels();
+            Shop.Models.ProductModels productbll = new Shop.Models.ProductModels();
 
             string productHot = productbll.GetProductHotLeft(7);
 

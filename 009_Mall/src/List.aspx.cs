@@ -37,7 +37,7 @@ namespace Mall
             str_daohang = string.IsNullOrEmpty(id) ? "<A class=hp href='/'>首页</A>" : _bllmclass.GetPathById(id);
             //最近浏览
             var productHisiid = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
-            var bllpro = new BLL.Models.ProductModels();
+            var bllpro = new Shop.Models.ProductModels();
             html_str_newsmcview_left_his = bllpro.GetProductHisLeft(7, productHisiid);
 
             //获得栏目菜单列表
@@ -47,13 +47,13 @@ namespace Mall
 
             string str_adname = string.Empty;
             //分页数
-            var bllmad = new BLL.Models.MAdModels();
+            var bllmad = new Shop.Models.MAdModels();
             modelad = bllmad.GetListAd();
 
             page = Request["page"] == null ? "1" : Request["page"].ToString();
             keyword = Request["keyword"] == null ? string.Empty : Request["keyword"].ToString();
 
-            var _bllpro = new BLL.Models.ProductModels();
+            var _bllpro = new Shop.Models.ProductModels();
             start = Convert.ToString(Convert.ToInt32(page) * Convert.ToInt32(pagesize) - Convert.ToInt32(pagesize));
             if (page == "1")
             {

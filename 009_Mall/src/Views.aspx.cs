@@ -5,6 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using BLL.Models;
+using Shop.Models;
+using MClassModels = BLL.Models.MClassModels;
 using MODEL;
 using System.Text;
 

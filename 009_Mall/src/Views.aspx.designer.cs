@@ -9,7 +9,7 @@ namespace Mall {
         /// 自动生成的字段。
         /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
         /// </remarks>
-        protected global::Top headuc;
+        protected global::Mall.Top headuc;
         /// <summary>
         /// footeruc control.
         /// </summary>
@@ -17,6 +17,6 @@ namespace Mall {
         /// 自动生成的字段。
         /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
         /// </remarks>
-        protected global::Footer footeruc;
+        protected global::Mall.Footer footeruc;
     }
 }

@@ -4,6 +4,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using BLL.Models;
+using Shop.Models;
+using MClassModels = BLL.Models.MClassModels;
 namespace Mall
 {
     public partial class _Default : System.Web.UI.Page

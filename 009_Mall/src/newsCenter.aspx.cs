@@ -7,6 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using BLL.Models;
+using Shop.Models;
+using MClassModels = BLL.Models.MClassModels;
 
 namespace Mall
 {
@@ -77,8 +79,8 @@ namespace Mall
             string s;
             s = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
 
-            BLL.Models.MArticleModels MArticleModels = new BLL.Models.MArticleModels();
-            BLL.Models.ProductModels ProductModels = new BLL.Models.ProductModels();
+            Shop.Models.MArticleModels MArticleModels = new Shop.Models.MArticleModels();
+            Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();
 
             html_str_newsmcview_left_hot = ProductModels.GetProductHotLeft(7);
             html_str_newsmcview_left_new = ProductModels.GetProductnewLeft(7);

@@ -27,8 +27,8 @@ namespace Mall
             string cookles;
             cookles = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
 
-            BLL.Models.MArticleModels MArticleModels = new BLL.Models.MArticleModels();
-            BLL.Models.ProductModels ProductModels = new BLL.Models.ProductModels();
+            Shop.Models.MArticleModels MArticleModels = new Shop.Models.MArticleModels();
+            Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();
 
             html_str_newsmcview_left_hot =   ProductModels.GetProductHotLeft(7);
             html_str_newsmcview_left_new =   ProductModels.GetProductnewLeft(7);

@@ -40,7 +40,7 @@ namespace Mall.Cart
                 string yanse = csn[0].Replace("\"", "");
                 string cima = csn[1].Replace("\"", "");
                 //产品信息操作类
-                var bllpro = new BLL.Models.ProductModels();
+                var bllpro = new Shop.Models.ProductModels();
                 var modelpro = new MProduct();
                 model.Priductid = Convert.ToInt32(pid);
                 model.CountBuy = Convert.ToInt32(countbuy);

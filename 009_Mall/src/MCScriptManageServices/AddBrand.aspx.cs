@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.MCScriptManageServices

@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using MODEL;
-using BLL.Models;
+using Shop.Models;
 namespace Mall.MCScriptManageServices
 {
     public partial class AddMember : System.Web.UI.Page

@@ -10,7 +10,7 @@ namespace Mall.MCScriptManageServices
             var start = Request["start"] == null ? "0" : Request["start"].ToString();
             var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
             //分类操作
-            var cls = new BLL.Models.MBrandMModels();
+            var cls = new Shop.Models.MBrandMModels();
             var a_clslist = cls.AllBrand(start, limit, "");
             Response.Write(a_clslist);
         }

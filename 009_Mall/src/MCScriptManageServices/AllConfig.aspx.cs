@@ -1,5 +1,5 @@
 using System;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.MCScriptManageServices
 {
@@ -12,7 +12,7 @@ namespace Mall.MCScriptManageServices
             var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
             var jsontxt = string.Empty;
             //公司信息
-            var orderdbll = new MConfigMModel();
+            var orderdbll = new MConfigMModels();
 
             jsontxt = orderdbll.AllConfig(start, limit, "");
             Response.Write(jsontxt);

@@ -10,7 +10,7 @@ namespace Mall.MCScriptManageServices
             var start = Request["start"] == null ? "0" : Request["start"].ToString();
             var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
             //分类操作
-            var cls = new BLL.Models.MemberModels();
+            var cls = new Shop.Models.MemberModels();
             var a_clslist = cls.AllMember(start, limit, "");
             Response.Write(a_clslist);
         }

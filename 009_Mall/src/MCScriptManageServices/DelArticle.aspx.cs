@@ -8,7 +8,7 @@ namespace Mall.MCScriptManageServices
         {
             //返回json 数据
             var id = Request["id"] == null ? "" : Request["id"].ToString();
-            var cls = new BLL.Models.MArticleModels();
+            var cls = new Shop.Models.MArticleModels();
             var l = cls.DelArticle(id);
             string a_l = string.Empty;
             if (l)

@@ -9,7 +9,7 @@ namespace Mall.MCScriptManageServices
             //返回json 数据
             var id = Request["id"] == null ? "" : Request["id"].ToString();
             //付款
-            var paybll = new BLL.Models.MPayMModels();
+            var paybll = new Shop.Models.MPayMModels();
             var l = paybll.DelPay(id);
             string a_l = string.Empty;
             if (l)

@@ -11,7 +11,7 @@ namespace Mall.MCScriptManageServices
         {
             string id = Request["id"] == null ? "" : Request["id"].ToString();
 
-            BLL.Models.ProductModels ProductModels = new BLL.Models.ProductModels();
+            Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();
             bool status = ProductModels.DelProduct(id);
             string str = string.Empty;
             if (status)

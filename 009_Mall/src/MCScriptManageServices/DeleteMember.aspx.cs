@@ -12,7 +12,7 @@ namespace Mall.MCScriptManageServices
             string id;
             id = Request["id"] == null ? "" : Request["id"].ToString();
 
-            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
             bool status = MemberModels.DelMember(id);
             string str = string.Empty;
             if (status)

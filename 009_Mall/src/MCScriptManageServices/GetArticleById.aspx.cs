@@ -7,7 +7,7 @@ namespace Mall.MCScriptManageServices
         protected void Page_Load(object sender, EventArgs e)
         {
             string id = Request["id"] == null ? "" : Request["id"].ToString();
-            BLL.Models.MArticleModels cmod = new BLL.Models.MArticleModels();
+            Shop.Models.MArticleModels cmod = new Shop.Models.MArticleModels();
             string re = cmod.GetArticleById(id);
             Response.Write(re);
         }

@@ -8,7 +8,7 @@ namespace Mall.MCScriptManageServices
         {
             string id = Request["id"] == null ? "" : Request["id"].ToString();
             //操作类
-            BLL.Models.MBrandMModels cmod = new BLL.Models.MBrandMModels();
+            Shop.Models.MBrandMModels cmod = new Shop.Models.MBrandMModels();
             string re = string.Empty;
             re = cmod.GetBrandById(id);
             Response.Write(re);

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.MCScriptManageServices
@@ -11,7 +11,7 @@ namespace Mall.MCScriptManageServices
         protected void Page_Load(object sender, EventArgs e)
         {
             String id = Request["id"] == null ? "id" : Request["id"].ToString();
-            MConfigMModel configman = new MConfigMModel();
+            MConfigMModels configman = new MConfigMModels();
             string re = string.Empty;
             re = configman.GetConfigById(id);
             Response.Write(re);

@@ -9,7 +9,7 @@ namespace Mall.MCScriptManageServices
         {
             string s = string.Empty;
             //查询公告最新的十条
-            BLL.Models.MArticleModels marbll = new BLL.Models.MArticleModels();
+            Shop.Models.MArticleModels marbll = new Shop.Models.MArticleModels();
             DataTable dt = new DataTable();
             dt = marbll.GetArticleByFiter(" top 10", " 1=1 and classid=10 order by id desc ");
 

@@ -7,7 +7,7 @@ namespace Mall.MCScriptManageServices
         protected void Page_Load(object sender, EventArgs e)
         {
             string id = Request["id"] == null ? "" : Request["id"].ToString();
-            BLL.Models.MemberModels cmod = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels cmod = new Shop.Models.MemberModels();
             string re = cmod.GetMemberInfoByid(id);
             Response.Write(re);
         }

@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using MODEL;
 using BLL;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.MCScriptManageServices
 {

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.MCScriptManageServices
 {
@@ -16,7 +16,7 @@ namespace Mall.MCScriptManageServices
         {
             string id = Request["id"] == null ? "" :  Request["id"].ToString();
             string msg = string.Empty;
-            BLL.Models.MOrderModels MOrderModels = new BLL.Models.MOrderModels();
+            Shop.Models.MOrderModels MOrderModels = new Shop.Models.MOrderModels();
             msg = MOrderModels.GetOrderById(id);
             Response.Write(msg);
         }

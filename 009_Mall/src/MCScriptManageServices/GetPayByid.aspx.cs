@@ -1,5 +1,5 @@
 using System;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.MCScriptManageServices
 {

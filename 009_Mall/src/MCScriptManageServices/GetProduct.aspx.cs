@@ -8,7 +8,7 @@ namespace Mall.MCScriptManageServices
         {
             string id = Request["id"] == null ? "" : Request["id"].ToString();
             //操作类
-            BLL.Models.ProductModels cmod = new BLL.Models.ProductModels();
+            Shop.Models.ProductModels cmod = new Shop.Models.ProductModels();
             string re = string.Empty;
             re = cmod.GetProductByid(id, true);
             Response.Write(re);

@@ -23,7 +23,7 @@ namespace Mall.MCScriptManageServices
             model.Flag = Convert.ToInt32(flag);
             model.Istj = Convert.ToInt32(istj);
             //分类操作
-            var cls = new BLL.Models.MArticleModels();
+            var cls = new Shop.Models.MArticleModels();
             bool l = cls.UpdateArticle(model);
             string a_l = string.Empty;
             if (l)

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.MCScriptManageServices
@@ -13,7 +13,7 @@ namespace Mall.MCScriptManageServices
             String id = Request["id"] == null ? "0" : Request["id"].ToString();
             String value = Request["value"] == null ? "" : Request["value"].ToString();
 
-            MConfigMModel mconfigman = new MConfigMModel();
+            MConfigMModels mconfigman = new MConfigMModels();
             MConfig mConfig = new MConfig();
 
             mConfig.Id = Convert.ToInt32(id);

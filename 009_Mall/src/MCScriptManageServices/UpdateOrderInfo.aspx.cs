@@ -55,7 +55,7 @@ namespace Mall.MCScriptManageServices
             minfo.EmsNo = EmsNo;
             minfo.EmsIntro = EmsIntro;
 
-            BLL.Models.MOrderModels MClassModels = new BLL.Models.MOrderModels();
+            Shop.Models.MOrderModels MClassModels = new Shop.Models.MOrderModels();
             bool status = MClassModels.UpdateOrder(minfo);
             string str = string.Empty;
             if (status)

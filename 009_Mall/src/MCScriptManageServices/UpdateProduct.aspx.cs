@@ -62,7 +62,7 @@ namespace Mall.MCScriptManageServices
             productmodel.IntroMore = IntroMore.Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", "");
 
 
-            BLL.Models.ProductModels Products = new BLL.Models.ProductModels();
+            Shop.Models.ProductModels Products = new Shop.Models.ProductModels();
             bool status = Products.UpdateProduct(productmodel);
             string str = string.Empty;
             if (status)

@@ -29,7 +29,7 @@ namespace Mall.MCScriptManageServices
             ems.Price = Convert.ToDecimal(Price);
             ems.Flag = true;
 
-            BLL.Models.MShipMModels mmm = new BLL.Models.MShipMModels();
+            Shop.Models.MShipMModels mmm = new Shop.Models.MShipMModels();
             bool status = mmm.UpdateShip(ems);
             string str = string.Empty;
             if (status)

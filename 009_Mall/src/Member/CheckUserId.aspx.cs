@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.Member
 {
@@ -17,7 +17,7 @@ namespace Mall.Member
         {
             string id;
             id = Request["id"] == null ? "" : Request["id"].ToString();
-            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
             string name = MemberModels.CheckUserId();
             string userid = MemberModels.GetUserIdByName(name);
             MemberModels.SetFav(userid, id);

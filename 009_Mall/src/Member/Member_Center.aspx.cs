@@ -13,9 +13,9 @@ namespace Mall.Member
         protected void Page_Load(object sender, EventArgs e)
         {
             //在数据库中检查用户信息
-            BLL.Models.MemberModels memberbll = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels memberbll = new Shop.Models.MemberModels();
 
-            BLL.Models.MAdModels mad = new BLL.Models.MAdModels();
+            Shop.Models.MAdModels mad = new Shop.Models.MAdModels();
 
             string username = memberbll.CheckUserId();
             model_ad = mad.GetAdById("23");

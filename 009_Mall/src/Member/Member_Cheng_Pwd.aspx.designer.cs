@@ -9,7 +9,7 @@ namespace Mall.Member {
         /// 自动生成的字段。
         /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
         /// </remarks>
-        protected global::Top headuc;
+        protected global::Mall.Top headuc;
         /// <summary>
         /// centerleftmenu control.
         /// </summary>
@@ -17,7 +17,7 @@ namespace Mall.Member {
         /// 自动生成的字段。
         /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
         /// </remarks>
-        protected global::UserCenter_Left centerleftmenu;
+        protected global::Mall.UserCenter_Left centerleftmenu;
         /// <summary>
         /// footeruc control.
         /// </summary>
@@ -25,6 +25,6 @@ namespace Mall.Member {
         /// 自动生成的字段。
         /// 若要进行修改，请将字段声明从设计器文件移到代码隐藏文件。
         /// </remarks>
-        protected global::Footer footeruc;
+        protected global::Mall.Footer footeruc;
     }
 }

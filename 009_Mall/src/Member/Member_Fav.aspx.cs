@@ -7,7 +7,7 @@ using System.Data;
 using System.Text;
 
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.Member

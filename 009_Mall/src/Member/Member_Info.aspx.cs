@@ -13,7 +13,7 @@ namespace Mall.Member
         protected void Page_Load(object sender, EventArgs e)
         {
             //取得用户的信息
-            BLL.Models.MemberModels memberbll = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels memberbll = new Shop.Models.MemberModels();
             string username = memberbll.CheckUserId();
 
             var dt = new System.Data.DataTable();

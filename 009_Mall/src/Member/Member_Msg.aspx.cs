@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.Member

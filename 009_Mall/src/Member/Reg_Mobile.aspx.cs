@@ -7,7 +7,7 @@ using System.Data;
 using System.Text;
 using System.Security.Cryptography;
 
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 
 namespace Mall.Member

@@ -15,7 +15,7 @@ namespace Mall.Member
         {
             string userName;
             userName = Request["userName"] == null ? "" : Request["userName"].ToString();
-            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
             bool status = MemberModels.CheckUserEmail(userName);
             string str = string.Empty;
             if (status)

@@ -23,7 +23,7 @@ namespace Mall.Member
             {
                 model.UserName = Request["email"] == null ? "" : Request["email"].ToString();
                 model.UserPwd = Request["pwd"] == null ? "" : Request["pwd"].ToString();
-                BLL.Models.MemberModels service = new BLL.Models.MemberModels();
+                Shop.Models.MemberModels service = new Shop.Models.MemberModels();
                 if (service.CheckUser(model))
                 {
                     Response.Cookies["MemberName"].Value = model.UserName;

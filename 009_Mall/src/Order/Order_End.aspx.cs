@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.Order
 {
@@ -18,7 +18,7 @@ namespace Mall.Order
         protected void Page_Load(object sender, EventArgs e)
         {
             MODEL.MOrder modelorder = new MODEL.MOrder();
-            BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+            Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
             string user = MemberModels.CheckUserIdOrder();
             modelorder = (MODEL.MOrder)Session["model_order"];
             
@@ -31,7 +31,7 @@ namespace Mall.Order
                 user = user + i.Next(100000); 
                 modelorder.OrderNum = user + i.Next(100000, 999999).ToString();
 
-                BLL.Models.MOrderModels modelorerm = new BLL.Models.MOrderModels();
+                Shop.Models.MOrderModels modelorerm = new Shop.Models.MOrderModels();
                 modelorder.OrderTime = DateTime.Now;
                 modelorerm.CreateOrder(modelorder);
 

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.Order
 {
@@ -39,7 +39,7 @@ namespace Mall.Order
 
                     model.UserName = Request["email"] == null ? "" : Request["email"].ToString();
                     model.UserPwd = Request["pwd"] == null ? "" : Request["pwd"].ToString();
-                    BLL.Models.MemberModels MemberModels = new BLL.Models.MemberModels();
+                    Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
                     if (MemberModels.CheckUser(model))
                     {
                         Response.Cookies["MemberName"].Value = model.UserName;
@@ -70,12 +70,12 @@ namespace Mall.Order
                 pwd = "123456";
                 model.UserName = user;
                 model.UserPwd = pwd;
-                BLL.Models.MemberModels service = new BLL.Models.MemberModels();
+                Shop.Models.MemberModels service = new Shop.Models.MemberModels();
                 Response.Cookies["MemberName"].Value = model.UserName;
                 Session["MemberName"] = model.UserName;
-                int num = service.CreateMemberTemp(model);
+                bool num = service.CreateMemberTemp(model);
 
-                BLL.Models.MemberModels MemberModelsp = new BLL.Models.MemberModels();
+                Shop.Models.MemberModels MemberModelsp = new Shop.Models.MemberModels();
                 modelorder.Userid = Convert.ToInt32(MemberModelsp.GetUserIdByName(model.UserName));
                 modelorder.OrderNum = model.UserName + r_codeR.Next(100000, 999999).ToString();
                 modelorder.RecMobile = Request["ctl00_MainPlace_txtCellphone1"];

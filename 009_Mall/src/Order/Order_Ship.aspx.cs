@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using System.Data;
 
 using MODEL;
-using BLL.Models;
+using Shop.Models;
 
 namespace Mall.Order
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BLL.Models;
+using Shop.Models;
 using System.Data;
 using System.Text;
 namespace Mall.Order

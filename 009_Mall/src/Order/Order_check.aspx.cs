@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using BLL.Models;
+using Shop.Models;
 using MODEL;
 namespace Mall.Order
 {

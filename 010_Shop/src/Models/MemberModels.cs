@@ -525,5 +525,32 @@ namespace Shop.Models
             return YES;
         }
 
+        /// <summary>
+        /// The signed-in member's name (the WebForms pages' guard); without one, to the login page.
+        /// </summary>
+        public string CheckUserId()
+        {
+            return SessionMemberName("/member/member_login.aspx");
+        }
+
+        /// <summary>
+        /// As CheckUserId, for the checkout pages.
+        /// </summary>
+        public string CheckUserIdOrder()
+        {
+            return SessionMemberName("/order/order_login.aspx");
+        }
+
+        private static string SessionMemberName(string loginUrl)
+        {
+            System.Web.HttpContext context = System.Web.HttpContext.Current;
+            if (context.Session["MemberName"] == null)
+            {
+                context.Response.Redirect(loginUrl);
+                return string.Empty;
+            }
+            return context.Session["MemberName"].ToString();
+        }
+
     }
 }

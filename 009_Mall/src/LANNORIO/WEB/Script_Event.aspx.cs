@@ -7,11 +7,5 @@ namespace LANNORIO.WEB
 {
     public partial class Script_Event : System.Web.UI.Page
     {
-        public string JSON;
-        protected void Page_Load(object sender, EventArgs e)
-        {
-            JSON = "";
-        }
-
     }
 }

@@ -9,7 +9,7 @@ using System.Security.Cryptography;
 
 namespace LANNORIO.WEB
 {
-    public class Script_Event : System.Web.UI.Page
+    public partial class Script_Event : System.Web.UI.Page
     {
         //json 接口
         public string JSON;  

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Mall.Footer" %>
+<div id="footer"><%= str_footers %></div>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Shop.MvcApplication" Language="C#" %>
