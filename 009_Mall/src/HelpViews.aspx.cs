@@ -22,23 +22,23 @@ namespace Mall
             string id = Request["id"] == null ? "" : Request["id"].ToString();
 
             //最近浏览
-            string productHisiid = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
+            string productHisiid = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
             string str_pro = string.Empty;
 
             //保存左边的栏目
             var _bllmclass = new BLL.Models.MClassModels();
-            string helpview_str = _bllmclass.GetHelpviews();
+            str_helpview_left_class = _bllmclass.GetHelpviews();
 
             dt = new DataTable();
             Shop.Models.MArticleModels bllarticle = new Shop.Models.MArticleModels();
             //推荐产品: 最新 最热 最近浏览
             Shop.Models.ProductModels productbll = new Shop.Models.ProductModels();
 
-            string productHot = productbll.GetProductHotLeft(7);
+            html_str_newsmcview_left_hot = productbll.GetProductHotLeft(7);
 
-            string productnew = productbll.GetProductnewLeft(7);
+            html_str_newsmcview_left_new = productbll.GetProductnewLeft(7);
 
-            string productHis = productbll.GetProductHisLeft(7, productHisiid);
+            html_str_newsmcview_left_his = productbll.GetProductHisLeft(7, productHisiid);
 
             //得到帮助信息
             int classid;

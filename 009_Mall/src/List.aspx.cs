@@ -36,7 +36,7 @@ namespace Mall
             //生成导航
             str_daohang = string.IsNullOrEmpty(id) ? "<A class=hp href='/'>首页</A>" : _bllmclass.GetPathById(id);
             //最近浏览
-            var productHisiid = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
+            var productHisiid = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
             var bllpro = new Shop.Models.ProductModels();
             html_str_newsmcview_left_his = bllpro.GetProductHisLeft(7, productHisiid);
 

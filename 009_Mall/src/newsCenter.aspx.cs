@@ -77,7 +77,7 @@ namespace Mall
 
             #region hots
             string s;
-            s = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
+            s = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
 
             Shop.Models.MArticleModels MArticleModels = new Shop.Models.MArticleModels();
             Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();

@@ -25,7 +25,7 @@ namespace Mall
             s = Request["id"] == null ? "0" : Request["id"].ToString();
 
             string cookles;
-            cookles = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].ToString();
+            cookles = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
 
             Shop.Models.MArticleModels MArticleModels = new Shop.Models.MArticleModels();
             Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();

@@ -38,6 +38,8 @@ namespace Mall.Order
                 model_member.Address = model_order.RecAddress;
                 model_member.Name = model_order.RecName;
                 bll.UpdateSimgUser(model_member);
+                Session["model_order"] = model_order;
+                Response.Redirect("/order/order_ship.aspx");
 
             }
 

@@ -91,7 +91,7 @@ namespace Mall.Order
                 modelsim.Mobile = modelorder.RecMobile;
                 modelsim.ZipCode = modelorder.RecZip;
                 modelsim.Address = modelorder.RecAddress;
-                model.Name = modelorder.RecName;
+                modelsim.Name = modelorder.RecName;
                 MemberModelsp.UpdateSimgUser(modelsim);
 
                 Response.Redirect("/order/order_ship.aspx");

@@ -121,7 +121,7 @@ namespace Shop.Controllers
 
             string id = Request.QueryString["id"] == null ? "0" : Request.QueryString["id"].ToString();             //接收的ID
 
-            string aa = Request.Cookies["cart"].Value == "" ? string.Empty : Request.Cookies["cart"].Value.ToString();
+            string aa = Request.Cookies["cart"] == null ? string.Empty : Request.Cookies["cart"].Value.ToString();
             aa = HttpContext.Server.UrlDecode(aa);                //反解密URL
             string[] bb = aa.Split(',');                //以逗号分隔开
 
@@ -131,7 +131,7 @@ namespace Shop.Controllers
             {
                 string ee = b;
                 string tempstr = ee.Split(new string[] { "{$s$}" }, StringSplitOptions.None)[0].ToString();
-                if (Convert.ToInt32(id) != Convert.ToInt32(tempstr))
+                if (id != tempstr)
                 {
                     cc.Append(b);
                     cc.Append(",");
@@ -152,7 +152,8 @@ namespace Shop.Controllers
         public ActionResult CartMod()
         {
             string id = Request.QueryString["id"] == null ? string.Empty : Request.QueryString["id"].ToString();                 //接收的ID
-            string aa = Request.Cookies["cart"].Value == "" ? string.Empty : Request.Cookies["cart"].Value.ToString();
+            string aa = Request.Cookies["cart"] == null ? string.Empty : Request.Cookies["cart"].Value.ToString();
+            aa = HttpContext.Server.UrlDecode(aa);                //反解密URL
             string[] bb = aa.Split(',');                //以逗号分隔开
             StringBuilder cc = new StringBuilder();
             string dd = string.Empty;
@@ -168,8 +169,8 @@ namespace Shop.Controllers
                 }
             }
             dd = cc.ToString();
-            dd = dd.Substring(0, dd.Length - 1);
-            HttpContext.Response.Cookies["cart"].Value = dd;
+            dd = dd.Length > 0 ? dd.Substring(0, dd.Length - 1) : dd;
+            HttpContext.Response.Cookies["cart"].Value = HttpContext.Server.UrlEncode(dd);
             return RedirectToAction("cart", "cart");
         }
     }

@@ -271,9 +271,9 @@ namespace Shop.Controllers
             //记录Cookie
             System.Text.StringBuilder stbCookie = new System.Text.StringBuilder();
             //不管有没有Cookie值，添加上现在的ProductId
-            stbCookie.Append(productid);
+            stbCookie.Append(_mProduct.Id);
 
-            if (!string.IsNullOrEmpty(strlastview) && strlastview.IndexOf(",") > -1)
+            if (!string.IsNullOrEmpty(strlastview))
             {
 
                 string[] strlv = strlastview.Split(',');
@@ -419,6 +419,9 @@ namespace Shop.Controllers
 
             DataTable _dt = new DataTable();
 
+            MArticleModels _MArticleModels = new MArticleModels();
+            _dt = _MArticleModels.GetArticleAll(skipnum, ref yuju, fiter, pagesize);
+
             //读取信息列表
             //总页数
             string totalpagecount = "0";
@@ -436,8 +439,6 @@ namespace Shop.Controllers
             string strlastview = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value ?? "";
 
 
-            MArticleModels _MArticleModels = new MArticleModels();
-
             ProductModels _ProductModels = new ProductModels();
             //浏览的本产品ID含左侧浏览历史的产品 强制刷新
 
@@ -446,8 +447,6 @@ namespace Shop.Controllers
             string strHtmlForleftNews = _ProductModels.GetProductnewLeft(7);
 
             string lstHtml = _ProductModels.GetProductHisLeft(7, strlastview);
-
-            _dt = _MArticleModels.GetArticleAll(skipnum, ref yuju, fiter, pagesize);
 
             ViewData["newsmcvires"] = _dt;
 

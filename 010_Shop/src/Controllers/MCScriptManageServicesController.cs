@@ -709,7 +709,7 @@ namespace Shop.Controllers
             m.PayKey = PayKey;
             m.PayKeyMore = PayKeyMore;
             m.Intro = Intro;
-            m.Flag = Convert.ToBoolean(Flag);
+            m.Flag = Flag == "0" ? true : false;
 
 
             Models.MPayMModels mp = new Shop.Models.MPayMModels();

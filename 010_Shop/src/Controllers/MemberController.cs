@@ -552,7 +552,7 @@ namespace Shop.Controllers
             MemberModels md = new MemberModels();
             string aa = CheckUserId();
             string userid = md.GetUserIdByName(aa);
-            md.SetFav(userid, proid);
+            new MCartModels().AddFav(userid, proid);
 
             return RedirectToAction("member_fav", "member");
         }

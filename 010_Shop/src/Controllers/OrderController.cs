@@ -149,7 +149,7 @@ namespace Shop.Controllers
             List<MModelProductListHelper> mlist = new List<MModelProductListHelper>();
             //总合
             int sumpoint = 0;
-            int sumprice = 0;
+            decimal sumprice = 0;
             //检验ID是否存在于数据库
             foreach (string item in plist)
             {
@@ -182,7 +182,7 @@ namespace Shop.Controllers
                 mm.Model_product = pp;
                 //计算总合 积分
                 sumpoint += Convert.ToInt32(pp.Point) * Convert.ToInt32(mm.CountBuy);
-                sumprice += Convert.ToInt32(pp.Price) * Convert.ToInt32(mm.CountBuy);
+                sumprice += pp.Price * mm.CountBuy;
                 mlist.Add(mm);
             }
             //价格计算

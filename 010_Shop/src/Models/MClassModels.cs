@@ -582,6 +582,7 @@ namespace Shop.Models
             StringBuilder str_html_path = new StringBuilder();
             DataTable dt = new DataTable();
             dt = GetInfoByFiter(" id=" + ToSafeId(id));
+            if (dt.Rows.Count == 0) return "<A class=hp href='/'>首页</A>";
             BuildPath(dt.Rows[0]["parentid"].ToString(), ref str_html_path);
             str_html_path.Insert(str_html_path.Length, "&gt;&gt;");
             str_html_path.Insert(str_html_path.Length, dt.Rows[0]["classname"].ToString());
@@ -627,6 +628,7 @@ namespace Shop.Models
         public void GetRootId(int id,ref int rootid)
         {
             DataTable dt = GetInfoByFiter(" id=" + id.ToString());
+            if (dt.Rows.Count == 0) return;
             if (dt.Rows[0]["parentid"].ToString() == "0")
             {
                 rootid = id;
@@ -657,6 +659,7 @@ namespace Shop.Models
             GetRootId(Convert.ToInt32(id), ref rootid);
             DataTable dt = new DataTable();
             dt = GetInfoByFiter(" id=" + rootid);
+            if (dt.Rows.Count == 0) return strHtml;
             str_html.Append("<LI><A href='/index/list?id=");
             str_html.Append(dt.Rows[0]["id"].ToString());
             str_html.Append(" ' >");
@@ -771,6 +774,7 @@ namespace Shop.Models
             GetRootId(Convert.ToInt32(id), ref rootid);
             DataTable dt = new DataTable();
             dt = GetInfoByFiter(" id=" + rootid.ToString());
+            if (dt.Rows.Count == 0) return string.Empty;
             str_left.Append("<DIV class=backcata><A href='/index/list?id=");
             str_left.Append(dt.Rows[0]["id"].ToString());
             str_left.Append("'>返回所有");
@@ -823,6 +827,7 @@ namespace Shop.Models
             StringBuilder str_html_path = new StringBuilder();
             DataTable dt = new DataTable();
             dt = GetInfoByFiter(" id=" + ToSafeId(id));
+            if (dt.Rows.Count == 0) return "<A class=hp href='/'>首页</A>";
             BuildPathViews(dt.Rows[0]["parentid"].ToString(), ref str_html_path);
             str_html_path.Insert(str_html_path.Length, "&gt;&gt;<a href='/index/list?id=");
             str_html_path.Insert(str_html_path.Length, dt.Rows[0]["id"].ToString());

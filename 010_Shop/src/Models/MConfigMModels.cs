@@ -31,13 +31,10 @@ namespace Shop.Models
             string sql;
             OleDb ad;
 
-            sql = "inster into [tb_mc_config] ( " +
+            sql = "insert into [tb_mc_config] ( " +
                 " Name, " +
-                " Content, " +
-                " Img_Logo, " +
-                " Img_LogoB, " +
-                " Intro" +
-                " )value( ?, ?, ?, ?, ? )";
+                " [Value]" +
+                " )values( ?, ? )";
             ad = new OleDb();
             try
             {
@@ -45,10 +42,7 @@ namespace Shop.Models
                 // stay in the same order as the column list above.
                 ad.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, sql,
                     Param("@Name", model.Name),
-                    Param("@Content", model.Content),
-                    Param("@Img_Logo", model.Img_Logo),
-                    Param("@Img_LogoB", model.Img_LogoB),
-                    Param("@Intro", model.Intro));
+                    Param("@Value", model.Content));
                 // The flag turns true only when no exception was thrown; any failure is swallowed
                 // and the caller just gets false.
                 flag = true;

@@ -159,7 +159,7 @@ namespace Shop.Models
         {
             bool isSuss = false;
 
-            string strSql = " update  [tb_mc_order] set OrderNum='" + SqlText(model.OrderNum) + "', UserId=" + model.Userid.ToString() + ", OrderTime='" + model.OrderTime.ToString() + "', State=" + model.State.ToString() + ", Price=" + model.Price.ToString() + ", Point=" + model.Point.ToString() + ", Paytype=" + model.Paytype.ToString() + ", RecName='" + SqlText(model.Paytype) + "', RecAddress='" + SqlText(model.RecAddress) + "', RecZip='" + SqlText(model.RecZip) + "', RecTel='" + SqlText(model.RecTel) + "', RecMobile='" + SqlText(model.RecMobile) + "', RecArieid=" + model.RecArieid.ToString() + ", Intro='" + SqlText(model.Intro) + "', EmsType=" + model.EmsType.ToString() + ", EmsState=" + model.EmsState.ToString() + ", EmsNo='" + SqlText(model.EmsNo) + "', EmsIntro='" + SqlText(model.EmsIntro) + "'";
+            string strSql = " update  [tb_mc_order] set OrderNum='" + SqlText(model.OrderNum) + "', UserId=" + model.Userid.ToString() + ", OrderTime='" + model.OrderTime.ToString() + "', State=" + model.State.ToString() + ", Price=" + model.Price.ToString() + ", Point=" + model.Point.ToString() + ", Paytype=" + model.Paytype.ToString() + ", RecName='" + SqlText(model.RecName) + "', RecAddress='" + SqlText(model.RecAddress) + "', RecZip='" + SqlText(model.RecZip) + "', RecTel='" + SqlText(model.RecTel) + "', RecMobile='" + SqlText(model.RecMobile) + "', RecArieid=" + model.RecArieid.ToString() + ", Intro='" + SqlText(model.Intro) + "', EmsType=" + model.EmsType.ToString() + ", EmsState=" + model.EmsState.ToString() + ", EmsNo='" + SqlText(model.EmsNo) + "', EmsIntro='" + SqlText(model.EmsIntro) + "' where id=" + model.Id.ToString();
 
             OleDb OleDbHelper = new OleDb();
 
@@ -215,7 +215,7 @@ namespace Shop.Models
             bool isSuss = false;
 
 
-            string strSql = " insert into  [tb_mc_order] (OrderNum, UserId, OrderTime, State, Price, Point, Paytype, RecName, RecAddress, RecZip, RecTel, RecMobile, RecArieid, Intro, EmsType, EmsState, EmsNo, EmsIntro) values ('" + SqlText(model.OrderNum) + "', " + model.Userid.ToString() + ", '" + model.OrderTime.ToString() + "', " + model.State.ToString() + ", " + model.Price.ToString() + "," + model.Point.ToString() + "," + model.Paytype.ToString() + ",'" + SqlText(model.Paytype) + "', '" + SqlText(model.RecAddress) + "', '" + SqlText(model.RecZip) + "', '" + SqlText(model.RecTel) + "', '" + SqlText(model.RecMobile) + "', " + model.RecArieid.ToString() + ", '" + SqlText(model.Intro) + "', " + model.EmsType.ToString() + ", " + model.EmsState.ToString() + ", '" + SqlText(model.EmsNo) + "', '" + SqlText(model.EmsIntro) + "')";
+            string strSql = " insert into  [tb_mc_order] (OrderNum, UserId, OrderTime, State, Price, Point, Paytype, RecName, RecAddress, RecZip, RecTel, RecMobile, RecArieid, Intro, EmsType, EmsState, EmsNo, EmsIntro) values ('" + SqlText(model.OrderNum) + "', " + model.Userid.ToString() + ", '" + model.OrderTime.ToString() + "', " + model.State.ToString() + ", " + model.Price.ToString() + "," + model.Point.ToString() + "," + model.Paytype.ToString() + ",'" + SqlText(model.RecName) + "', '" + SqlText(model.RecAddress) + "', '" + SqlText(model.RecZip) + "', '" + SqlText(model.RecTel) + "', '" + SqlText(model.RecMobile) + "', " + model.RecArieid.ToString() + ", '" + SqlText(model.Intro) + "', " + model.EmsType.ToString() + ", " + model.EmsState.ToString() + ", '" + SqlText(model.EmsNo) + "', '" + SqlText(model.EmsIntro) + "')";
 
 
 
@@ -305,7 +305,7 @@ namespace Shop.Models
             DataTable dtOrder = new DataTable();
             OleDb oleDbH = new OleDb();
 
-            string strSql = "  select  * from [tb_mc_order_more] [tb_mc_product] where tb_mc_order_more.productid=tb_mc_product.id and " + fiter;
+            string strSql = "  select  * from [tb_mc_ordermore], [tb_mc_product] where tb_mc_ordermore.productid=tb_mc_product.id and " + fiter;
 
             try
             {

@@ -191,7 +191,7 @@ namespace Shop.Models
             DataTable dt_dd = new DataTable();
             try
             {
-                dt_dd = HELPER.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql).Tables[0];
+                YES = HELPER.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql) > 0;
             }
             catch (Exception ex)
             {
@@ -212,7 +212,7 @@ namespace Shop.Models
             DataTable dt_dd = new DataTable();
             try
             {
-                dt_dd = HELPER.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql).Tables[0];
+                YES = HELPER.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql) > 0;
             }
             catch (Exception ex)
             {
@@ -311,12 +311,12 @@ namespace Shop.Models
             DataTable dtCheck = new DataTable();
             try
             {
-                dtCheck = HELPER.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql).Tables[0];
+                YES = HELPER.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql) > 0;
             }
             catch (Exception ex)
             {
             }
-            if (dtCheck.Rows.Count == 0)
+            if (!YES)
             {
                 return YES = false;
             }
@@ -465,10 +465,8 @@ namespace Shop.Models
         {
             string bbb = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + sitepass + "&x_content=" +
                 Smscontent + "&x_sitepass=" + sitepass;
-            object web = Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{F6D90F16-9C73-11D3-B32E-00C04F990BB4}")));
-            web.GetType().InvokeMember("open", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, web, new object[] { "GET", bbb, false });
-            web.GetType().InvokeMember("send", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, web, new object[] { "" });
-            Rcontent = web.GetType().InvokeMember("responseText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.GetProperty, null, web, null).ToString();
+            using (System.Net.WebClient web = new System.Net.WebClient())
+                Rcontent = web.DownloadString(bbb);
         }
         //***********************************************************
         public string GetFav(string userid)

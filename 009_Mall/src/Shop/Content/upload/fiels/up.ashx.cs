@@ -40,7 +40,7 @@ namespace Shop.Content.upload.fiels
 
                     //3-1 time
                     string ticks = System.DateTime.Now.ToString();
-                    ticks = ticks.Replace("-", "").Replace(":", "").Replace(" ", "");
+                    ticks = ticks.Replace("-", "").Replace(":", "").Replace(" ", "").Replace("/", "");
 
                     //3-2 random
                     Random rnd = new Random(Guid.NewGuid().GetHashCode());

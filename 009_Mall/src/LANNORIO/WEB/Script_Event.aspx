@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="LANNORIO.WEB.Script_Event" %><%= JSON %>

@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="Mall.Member.CheckuserEmail" %>
+<%= CheckeMemberEmailJsons %>

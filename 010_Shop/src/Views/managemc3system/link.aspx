@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %>
+<html><head><meta charset="utf-8" /><title>链接</title></head><body><h3>链接</h3><a href="/managemc3system/index">后台管理</a></body></html>

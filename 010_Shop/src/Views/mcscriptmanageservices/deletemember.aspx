@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %><%= TempData["DelMembersJsons"] %>
