@@ -200,16 +200,17 @@ namespace Site.Tests
         public void Account_RegisterLogoutLoginChangePassword_AndErrors()
         {
             Client c = new Client(site);
-            Form(c, "/account/register.aspx", "$UserName", "ann", "$Password", "pw1", "$ConfirmPassword", "pw1", "$Email", "a@x.com", "StepNextButtonButton", "Create User");
-            Assert.Contains(">ann</span>", c.Get("/account/changepassword.aspx"));
-            Assert.Contains("该用户名已被使用", Form(c, "/account/register.aspx", "$UserName", "ANN", "$Password", "x", "$ConfirmPassword", "x", "$Email", "b@x.com", "StepNextButtonButton", "Create User"));
+            string ann = "ann" + System.DateTime.Now.Ticks;
+            Form(c, "/account/register.aspx", "$UserName", ann, "$Password", "pw1", "$ConfirmPassword", "pw1", "$Email", "a@x.com", "StepNextButtonButton", "Create User");
+            Assert.Contains(">" + ann + "</span>", c.Get("/account/changepassword.aspx"));
+            Assert.Contains("该用户名已被使用", Form(c, "/account/register.aspx", "$UserName", ann.ToUpper(), "$Password", "x", "$ConfirmPassword", "x", "$Email", "b@x.com", "StepNextButtonButton", "Create User"));
             Assert.Contains("Password incorrect", Form(c, "/account/changepassword.aspx", "$CurrentPassword", "bad", "$NewPassword", "pw2", "$ConfirmNewPassword", "pw2", "ChangePasswordPushButton", "Change Password"));
             Assert.Contains("Your password has been changed", Form(c, "/account/changepassword.aspx", "$CurrentPassword", "pw1", "$NewPassword", "pw2", "$ConfirmNewPassword", "pw2", "ChangePasswordPushButton", "Change Password"));
             Form(c, "/account/changepassword.aspx", "__EVENTTARGET", "ctl00$HeadLoginView$HeadLoginStatus$ctl00");
             c.Get("/account/changepassword.aspx");
             Assert.EndsWith("/account/login.aspx", c.Location.AbsolutePath);
-            Assert.Contains("用户名或密码不正确", Form(c, "/account/login.aspx", "$UserName", "ann", "$Password", "pw1", "LoginButton", "Log In"));
-            Form(c, "/account/login.aspx?ReturnUrl=%2faccount%2fchangepassword.aspx", "$UserName", "ann", "$Password", "pw2", "LoginButton", "Log In");
+            Assert.Contains("用户名或密码不正确", Form(c, "/account/login.aspx", "$UserName", ann, "$Password", "pw1", "LoginButton", "Log In"));
+            Form(c, "/account/login.aspx?ReturnUrl=%2faccount%2fchangepassword.aspx", "$UserName", ann, "$Password", "pw2", "LoginButton", "Log In");
             Assert.EndsWith("/account/changepassword.aspx", c.Location.AbsolutePath);
         }
     }
