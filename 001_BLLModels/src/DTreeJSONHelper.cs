@@ -16,9 +16,7 @@ namespace BLL
 
         public void AddItem(string name, string value)
         {
-            item.Append(item.Length == 0 ? "{" : ",");
-            JSONHelper.AppendString(item, name);
-            item.Append(':');
+            JSONHelper.AppendName(item, name);
             if (name == "leaf")
             {
                 string v = (value ?? string.Empty).Trim();
@@ -33,8 +31,7 @@ namespace BLL
 
         public void ItemOk()
         {
-            items.Add(item.Length == 0 ? "{}" : item.Append('}').ToString());
-            item.Length = 0;
+            items.Add(JSONHelper.CloseItem(item));
         }
 
         public override string ToString()

@@ -16,9 +16,7 @@ namespace BLL
 
         public void AddItem(string name, string value)
         {
-            item.Append(item.Length == 0 ? "{" : ",");
-            JSONHelper.AppendString(item, name);
-            item.Append(':');
+            JSONHelper.AppendName(item, name);
             JSONHelper.AppendString(item, value);
         }
 
@@ -27,11 +25,8 @@ namespace BLL
         /// </summary>
         public void ItemOk()
         {
-            if (data == null)
-            {
-                data = item.Length == 0 ? "{}" : item.Append('}').ToString();
-            }
-            item.Length = 0;
+            string record = JSONHelper.CloseItem(item);
+            data = data ?? record;
         }
 
         public override string ToString()

@@ -25,16 +25,13 @@ namespace BLL
 
         public void AddItem(string name, string value)
         {
-            item.Append(item.Length == 0 ? "{" : ",");
-            AppendString(item, name);
-            item.Append(':');
+            AppendName(item, name);
             AppendString(item, value);
         }
 
         public void ItemOk()
         {
-            items.Add(item.Length == 0 ? "{}" : item.Append('}').ToString());
-            item.Length = 0;
+            items.Add(CloseItem(item));
         }
 
         public override string ToString()
@@ -45,6 +42,26 @@ namespace BLL
         /// <summary>
         /// 写入JSON字符串: quotes, backslash and control characters escaped.
         /// </summary>
+        /// <summary>
+        /// Opens the record or adds a comma, then writes the field name and its colon.
+        /// </summary>
+        internal static void AppendName(StringBuilder item, string name)
+        {
+            item.Append(item.Length == 0 ? "{" : ",");
+            AppendString(item, name);
+            item.Append(':');
+        }
+
+        /// <summary>
+        /// The finished record ({} when it has no fields); the builder is emptied for the next one.
+        /// </summary>
+        internal static string CloseItem(StringBuilder item)
+        {
+            string record = item.Length == 0 ? "{}" : item.Append('}').ToString();
+            item.Length = 0;
+            return record;
+        }
+
         internal static void AppendString(StringBuilder sb, string value)
         {
             sb.Append('"');
