@@ -198,7 +198,8 @@ namespace Shop.Models
         /// <returns></returns>
         public string GetMadByid(string id)
         {
-            DataTable dt = GetAdTable(id);
+            int adId;
+            DataTable dt = int.TryParse(id, out adId) ? GetAdTable(adId) : new DataTable();
             FormJSONHelper myjson = new FormJSONHelper();
             myjson.success = true;
             foreach (DataRow dr in dt.Rows)
@@ -214,18 +215,13 @@ namespace Shop.Models
 
         private MAD GetAd(int id)
         {
-            DataTable dt = GetAdTable(id.ToString());
+            DataTable dt = GetAdTable(id);
             return dt.Rows.Count > 0 ? ToModel(dt.Rows[0]) : new MAD();
         }
 
-        private DataTable GetAdTable(string id)
+        private DataTable GetAdTable(int adId)
         {
             DataTable dt = new DataTable();
-            int adId;
-            if (!int.TryParse(id, out adId))
-            {
-                return dt;
-            }
             OleDb db = new OleDb();
             try
             {
