@@ -47,7 +47,7 @@ namespace Mall
             #region 分页数据
             BLL.Models.MClassModels MClassModels = new BLL.Models.MClassModels();
 
-            start = Convert.ToString(Convert.ToInt32(page) * Convert.ToInt32(pagesize));
+            start = Convert.ToString(Convert.ToInt32(page) * Convert.ToInt32(pagesize) - Convert.ToInt32(pagesize));
             if (page == "1")
             { start = "0"; }
             if (!string.IsNullOrEmpty(id))

@@ -177,7 +177,7 @@ namespace Site.Tests
             string id = Id("tb_mc_article", "name='测试公告'");
             Assert.Contains("\"Name\":\"测试公告\"", c.Get(S + "allarticle?start=0&limit=5"));
             Assert.Contains("测试公告", c.Get("/"));
-            Assert.Equal("", c.Get(S + "getindexgonggao"));
+            Assert.Contains("\"Name\":\"测试公告\"", c.Get(S + "getindexgonggao"));
             Assert.Equal(Ok, c.Post(S + "updatearticle", "ID", id, "Name", "测试公告2", "Classid", "10", "Content", "hello2", "flag", "1", "istj", "1"));
             Assert.Contains("\"Name\":\"测试公告2\",\"Classid\":\"10\",\"Content\":\"hello2\"", c.Get(S + "getarticlebyid?id=" + id));
             Assert.Equal(Ok, c.Get(S + "delarticle?id=" + id));

@@ -1,7 +1,19 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
 using Xunit;
 
 namespace Site.Tests
 {
+    /// <summary>A request in this process whose paths map into the site's copy (ZenderenConfig finds the database through HttpContext).</summary>
+    public class SiteRequest : SimpleWorkerRequest
+    {
+        private readonly string dir;
+        public SiteRequest(string dir) : base("/", dir, "default.aspx", "", new StringWriter()) { this.dir = dir; }
+        public override string MapPath(string path) { return dir + path; }
+    }
+
     [Collection("site")]
     public class CheckoutTests
     {
@@ -49,6 +61,11 @@ namespace Site.Tests
             string html = c.Get("/order/order_views?id=" + id);
             Assert.Contains("男士衬衫</a></td><td>红色</td><td>XL</td><td>99</td><td>2</td>", html);
             Assert.Contains("男士夹克</a></td><td>蓝色</td><td>L</td><td>299.5</td><td>1</td>", html);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            HttpContext.Current = new HttpContext(new SiteRequest(site.SiteDir));
+            MODEL.MOrder order = new Shop.Models.MOrderModels().GetorderById(id);
+            Assert.Equal(site.Sql("select ordernum from tb_mc_order where id=" + id) + "|497.5|李四", order.OrderNum + "|" + order.Price + "|" + order.RecName);
+            Assert.Equal(0, new Shop.Models.MOrderModels().GetorderById("abc").Id);
         }
 
         [Fact]

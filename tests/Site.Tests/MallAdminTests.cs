@@ -126,7 +126,7 @@ namespace Site.Tests
         public void PaymentAndShipping_AddListUpdateDelete()
         {
             Client c = new Client(site);
-            Assert.Equal("{success:'true'}", Svc(c, "addpay", "Name", "微信", "PayUserName", "u", "PayPass", "p", "PayKey", "k", "PayKeyMore", "m", "Intro", "i", "Flag", "true"));
+            Assert.Equal("{success:'true'}", Svc(c, "addpay", "Name", "微信", "PayUserName", "u", "PayPass", "p", "PayKey", "k", "PayKeyMore", "m", "Intro", "i", "Flag", "0"));
             string id = site.Sql("select id from tb_mc_pay where name='微信'");
             Assert.Contains("\"Name\":\"微信\"", Svc(c, "allpay", "start", "0", "limit", "10"));
             Assert.Equal("{success:'true'}", Svc(c, "updatapay", "id", id, "Name", "支付宝", "PayUserName", "u", "PayPass", "p", "PayKey", "k", "PayKeyMore", "m", "Intro", "i", "Flag", "0"));
@@ -177,7 +177,7 @@ namespace Site.Tests
             Assert.Contains("\"Name\":\"新公告\"", Svc(c, "allarticle", "start", "0", "limit", "10"));
             Assert.Equal("{success:'true'}", Svc(c, "updatearticle", "ID", id, "Name", "改公告", "Classid", "10", "Content", "新内容", "flag", "1", "istj", "1"));
             Assert.Contains("\"Name\":\"改公告\",\"Classid\":\"10\",\"Content\":\"新内容\"", Svc(c, "getarticlebyid", "id", id));
-            Assert.Equal("", Svc(c, "getindexgonggao"));
+            Assert.Contains("\"Name\":\"改公告\"", Svc(c, "getindexgonggao"));
             Assert.Equal("{success:'true'}", Svc(c, "delarticle", "id", id));
             Assert.Equal("{\"success\":true,\"data\":{}}", Svc(c, "getarticlebyid", "id", id));
 

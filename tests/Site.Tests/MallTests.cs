@@ -37,6 +37,15 @@ namespace Site.Tests
             Assert.Contains("选购商品，加入购物车", help);
             Assert.Contains("alt='男士衬衫'", help.Split(new[] { "id=\"his\"" }, 0)[1]);
             Assert.Contains("返回首页", c.Get("/showmessage.aspx"));
+
+            site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<12) insert into tb_mc_product (productname, classid, price) select '填充'||i, 4, 1 from n");
+            string page2 = c.Get("/list.aspx?action=hot&page=2");
+            Assert.DoesNotContain("共0件", page2);
+            Assert.Contains("/views.aspx?productid=", page2);
+            site.Sql("delete from tb_mc_product where productname like '填充%'");
+            site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<6) insert into tb_mc_article (name, classid, flag) select '填充'||i, 12, 1 from n");
+            Assert.Contains("商城开业公告", c.Get("/newscenter.aspx?page=2"));
+            site.Sql("delete from tb_mc_article where name like '填充%'");
         }
 
         [Fact]
@@ -100,6 +109,7 @@ namespace Site.Tests
             c.Get("/order/order_login.aspx");
             Assert.Equal("/", c.Location.AbsolutePath);
             Buy(c, "1", "2", "\"红色\" \"L\"");
+            Buy(c, "2", "1", "\"蓝色\" \"L\"");
             c.Post("/order/order_login.aspx", "login_type", "1", "email", "m2@b.cn", "pwd", "bad");
             Assert.Equal("/member/member_login.aspx", c.Location.AbsolutePath);
             c.Post("/order/order_login.aspx", "login_type", "1", "email", "m2@b.cn", "pwd", "secret");
@@ -109,10 +119,10 @@ namespace Site.Tests
             Assert.Contains("银行转账", c.Post("/order/order_ship.aspx", "post", "2", "ctl00_MainPlace_ddl_SendTime_SendTime", "工作日", "memo_text", ""));
             string check = c.Post("/order/order_check.aspx", "payid", "web", "linbank", "1");
             Assert.Contains("李四 上海上海南京路", check);
-            Assert.Contains("商品金额：￥198", check);
+            Assert.Contains("商品金额：￥497.5", check);
             Assert.Contains("订单已提交", c.Post("/order/order_end.aspx"));
             string id = site.Sql("select o.id from tb_mc_order o join tb_mc_user u on u.id=o.userid where u.username='m2@b.cn'");
-            Assert.Equal("李四|上海上海南京路|198|2", site.Sql("select recname,recaddress,price,emsno from tb_mc_order where id=" + id));
+            Assert.Equal("李四|上海上海南京路|497.5|2", site.Sql("select recname,recaddress,price,emsno from tb_mc_order where id=" + id));
             Assert.Contains("/order/order_views.aspx?id=" + id, c.Get("/member/member_order.aspx"));
             Assert.Contains("男士衬衫</a></td><td>红色</td><td>L</td><td>99</td><td>2</td>", c.Get("/order/order_views.aspx?id=" + id));
             Assert.Contains("购物车是空的", c.Get("/cart/cart.aspx"));
@@ -130,7 +140,7 @@ namespace Site.Tests
             c.Post("/order/order_ship.aspx", "post", "1");
             Assert.Contains("支付：银行电汇", c.Post("/order/order_check.aspx", "payid", "bank", "linbank", "2"));
             c.Post("/order/order_end.aspx");
-            Assert.Equal("王五|天津天津和平路|60|3|王五", site.Sql("select recname,recaddress,o.price,m.count,u.name from tb_mc_order o join tb_mc_ordermore m on m.orderid=o.id join tb_mc_user u on u.id=o.userid where o.recname='王五'"));
+            Assert.Equal("王五|天津天津和平路|59.7|3|王五", site.Sql("select recname,recaddress,o.price,m.count,u.name from tb_mc_order o join tb_mc_ordermore m on m.orderid=o.id join tb_mc_user u on u.id=o.userid where o.recname='王五'"));
             Assert.Contains("/order/order_views.aspx?id=", c.Get("/member/member_order.aspx"));
         }
     }

@@ -91,7 +91,7 @@ namespace Site.Tests
             }
             Assert.Contains("name=\"email\"", c.Get("/member/member_login"));
             Assert.Contains("/member/member_login", c.Get("/member/loginorloginoutmcjs"));
-            foreach (string p in new[] { "index", "member", "member_bank", "reg_mobileok", "member_msg" })
+            foreach (string p in new[] { "index", "member", "member_bank", "reg_mobileok", "member_msg", "member_order_view" })
             {
                 c.Get("/member/" + p);
                 Assert.Equal(System.Net.HttpStatusCode.OK, c.Status);

@@ -36,6 +36,9 @@ namespace Site.Tests
             Assert.Equal(System.Net.HttpStatusCode.OK, c.Status);
             c.Get("/index/list?id=abc");
             Assert.Equal(System.Net.HttpStatusCode.OK, c.Status);
+            site.Sql("with recursive n(i) as (select 1 union all select i+1 from n where i<12) insert into tb_mc_product (productname, classid, price) select '填充'||i, 4, 1 from n");
+            Assert.Contains("/index/views?productid=1\"", c.Get("/index/list?action=new&page=2"));
+            site.Sql("delete from tb_mc_product where productname like '填充%'");
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace Mall.MCScriptManageServices
             tn.PayKey = PayKey;
             tn.PayKeyMore = PayKeyMore;
             tn.Intro = Intro;
-            tn.Flag = Convert.ToBoolean(Flag);
+            tn.Flag = Flag == "0" ? true : false;
             MPayMModels mclassman = new MPayMModels();
             bool result = mclassman.AddPay(tn);
             String Re = string.Empty;

@@ -12,6 +12,7 @@ namespace Mall.MCScriptManageServices
             Shop.Models.MArticleModels marbll = new Shop.Models.MArticleModels();
             DataTable dt = new DataTable();
             dt = marbll.GetArticleByFiter(" top 10", " 1=1 and classid=10 order by id desc ");
+            Response.Write(marbll.ArticleJson(dt, dt.Rows.Count));
 
         }
     }

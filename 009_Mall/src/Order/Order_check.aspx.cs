@@ -36,7 +36,7 @@ namespace Mall.Order
             cookValue = Server.UrlDecode(cookValue);
             string[] orArry = cookValue.Split(',');
             int intPoint = 0;
-            int intPrice = 0;
+            decimal intPrice = 0;
             foreach (string info in orArry)
             {
                 MModelProductListHelper p = new MModelProductListHelper();
@@ -59,7 +59,7 @@ namespace Mall.Order
                 product = bll_product.GetProductById(p.Priductid.ToString());
                 p.Model_product = product;
                 intPoint = intPoint + Convert.ToInt32(product.Point) * Convert.ToInt32(p.CountBuy);
-                intPrice = intPrice + Convert.ToInt32(product.Price) * Convert.ToInt32(p.CountBuy);
+                intPrice = intPrice + product.Price * Convert.ToInt32(p.CountBuy);
                 plists.Add(p);
             }
             model_order.Price=intPrice;

@@ -1247,6 +1247,7 @@ namespace Shop.Controllers
             Models.MArticleModels mm = new Shop.Models.MArticleModels();
             System.Data.DataTable dt = new System.Data.DataTable();
             dt = mm.GetArticleByFiter(" top 10", " 1=1 and classid=10 order by id desc ");
+            TempData["GetIndexGonggaoJsons"] = mm.ArticleJson(dt, dt.Rows.Count);
             return View();
         }
 

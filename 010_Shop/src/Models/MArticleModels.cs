@@ -229,12 +229,22 @@ namespace Shop.Models
                 }
             }
 
+            return ArticleJson(dt, Convert.ToInt32(iCount));
+        }
+
+        /// <summary>
+        /// 文章列表JSON: the grid leaves out the article text; the edit form loads it by id.
+        /// </summary>
+        /// <param name="dt"></param>
+        /// <param name="count">总记录数</param>
+        /// <returns></returns>
+        public string ArticleJson(DataTable dt, int count)
+        {
             JSONHelper myjson = new JSONHelper();
             foreach (DataRow dr in dt.Rows)
             {
                 foreach (string s in str_files)
                 {
-                    // The grid leaves out the article text; the edit form loads it by id.
                     if (s == "Content")
                     {
                         continue;
@@ -243,7 +253,7 @@ namespace Shop.Models
                 }
                 myjson.ItemOk();
             }
-            myjson.totlalCount = Convert.ToInt32(iCount);
+            myjson.totlalCount = count;
             return myjson.ToString();
         }
 

@@ -80,7 +80,43 @@ namespace Shop.Models
         public MODEL.MOrder GetorderById(string id)
         {
             MODEL.MOrder order = new MODEL.MOrder();
-
+            DataTable dt = new DataTable();
+            int orderId;
+            if (int.TryParse(id, out orderId))
+            {
+                OleDb oleDbH = new OleDb();
+                try
+                {
+                    dt = oleDbH.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, "select * from [tb_mc_order] where id=?",
+                        new System.Data.OleDb.OleDbParameter("@id", orderId)).Tables[0];
+                }
+                catch (Exception)
+                {
+                }
+            }
+            if (dt.Rows.Count > 0)
+            {
+                DataRow dr = dt.Rows[0];
+                order.Id = Convert.ToInt32(dr["ID"]);
+                order.OrderNum = dr["OrderNum"].ToString();
+                order.Userid = Convert.IsDBNull(dr["UserId"]) ? 0 : Convert.ToInt32(dr["UserId"]);
+                order.OrderTime = Convert.IsDBNull(dr["OrderTime"]) ? DateTime.MinValue : Convert.ToDateTime(dr["OrderTime"].ToString());
+                order.State = Convert.IsDBNull(dr["State"]) ? 0 : Convert.ToInt32(dr["State"]);
+                order.Price = Convert.IsDBNull(dr["Price"]) ? 0 : Convert.ToDecimal(dr["Price"]);
+                order.Point = Convert.IsDBNull(dr["Point"]) ? 0 : Convert.ToInt32(dr["Point"]);
+                order.Paytype = Convert.IsDBNull(dr["Paytype"]) ? 0 : Convert.ToInt32(dr["Paytype"]);
+                order.RecName = dr["RecName"].ToString();
+                order.RecAddress = dr["RecAddress"].ToString();
+                order.RecZip = dr["RecZip"].ToString();
+                order.RecTel = dr["RecTel"].ToString();
+                order.RecMobile = dr["RecMobile"].ToString();
+                order.RecArieid = Convert.IsDBNull(dr["RecArieid"]) ? 0 : Convert.ToInt32(dr["RecArieid"]);
+                order.Intro = dr["Intro"].ToString();
+                order.EmsType = Convert.IsDBNull(dr["EmsType"]) ? 0 : Convert.ToInt32(dr["EmsType"]);
+                order.EmsState = Convert.IsDBNull(dr["EmsState"]) ? 0 : Convert.ToInt32(dr["EmsState"]);
+                order.EmsNo = dr["EmsNo"].ToString();
+                order.EmsIntro = dr["EmsIntro"].ToString();
+            }
             return order;
         }
 

@@ -72,7 +72,7 @@ namespace Shop.Models
                 return dt;
             }
             string sql = "select top  " + pagesize + " * from tb_mc_product where id not in(select top "
-                + start + " id from tb_mc_product where 1=1" + fiter + sorder + ") and 1=1 " + fiter + sorder + "";
+                + start + " id from tb_mc_product where 1=1 " + fiter + sorder + ") and 1=1 " + fiter + sorder + "";
 
             if (start == "0")
             {

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %>
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" %><%= TempData["GetIndexGonggaoJsons"] %>
