@@ -40,9 +40,6 @@ namespace BLL
         }
 
         /// <summary>
-        /// 写入JSON字符串: quotes, backslash and control characters escaped.
-        /// </summary>
-        /// <summary>
         /// Opens the record or adds a comma, then writes the field name and its colon.
         /// </summary>
         internal static void AppendName(StringBuilder item, string name)
@@ -62,6 +59,9 @@ namespace BLL
             return record;
         }
 
+        /// <summary>
+        /// 写入JSON字符串: quotes, backslash and control characters escaped.
+        /// </summary>
         internal static void AppendString(StringBuilder sb, string value)
         {
             sb.Append('"');

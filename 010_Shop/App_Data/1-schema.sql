@@ -53,7 +53,11 @@ CREATE TABLE tb_mc_config (
     [Name] TEXT COLLATE NOCASE,
     [Value] TEXT COLLATE NOCASE,
     Falag INTEGER DEFAULT 0,
-    Classid INTEGER DEFAULT 0
+    Classid INTEGER DEFAULT 0,
+    Content TEXT COLLATE NOCASE,
+    Img_Logo TEXT COLLATE NOCASE,
+    Img_LogoB TEXT COLLATE NOCASE,
+    Intro TEXT COLLATE NOCASE
 );
 
 -- 配送方式 (MShipMModels)

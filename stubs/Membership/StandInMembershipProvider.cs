@@ -5,14 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Web;
 using System.Web.Security;
 
 namespace Stubs.Membership
 {
-    /// <summary>One line per account: user name, SHA-256 of the password (hex), e-mail; tab-separated.</summary>
+    /// <summary>One line per account: user name, password, e-mail; tab-separated.</summary>
     public class StandInMembershipProvider : MembershipProvider
     {
         private static readonly object Gate = new object();
@@ -21,12 +19,6 @@ namespace Stubs.Membership
         private static List<string[]> Read()
         {
             return File.Exists(FilePath) ? File.ReadAllLines(FilePath).Select(l => l.Split('\t')).ToList() : new List<string[]>();
-        }
-
-        private static string Hash(string password)
-        {
-            using (SHA256 sha = SHA256.Create())
-                return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(password ?? ""))).Replace("-", "");
         }
 
         private static string[] Find(List<string[]> users, string username)
@@ -39,7 +31,7 @@ namespace Stubs.Membership
             lock (Gate)
             {
                 if (Find(Read(), username) != null) { status = MembershipCreateStatus.DuplicateUserName; return null; }
-                File.AppendAllText(FilePath, username + "\t" + Hash(password) + "\t" + email + "\n");
+                File.AppendAllText(FilePath, username + "\t" + password + "\t" + email + "\n");
                 status = MembershipCreateStatus.Success;
                 return new MembershipUser(Name, username, username, email, null, null, true, false, DateTime.Now, DateTime.Now, DateTime.Now, DateTime.Now, DateTime.MinValue);
             }
@@ -50,7 +42,7 @@ namespace Stubs.Membership
             lock (Gate)
             {
                 string[] u = Find(Read(), username);
-                return u != null && u[1] == Hash(password);
+                return u != null && u[1] == password;
             }
         }
 
@@ -60,8 +52,8 @@ namespace Stubs.Membership
             {
                 List<string[]> users = Read();
                 string[] u = Find(users, username);
-                if (u == null || u[1] != Hash(oldPassword)) return false;
-                u[1] = Hash(newPassword);
+                if (u == null || u[1] != oldPassword) return false;
+                u[1] = newPassword;
                 File.WriteAllLines(FilePath, users.Select(x => string.Join("\t", x)));
                 return true;
             }

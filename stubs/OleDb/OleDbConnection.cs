@@ -24,10 +24,6 @@ namespace System.Data.OleDb
             get { return connectionString; }
             set
             {
-                if (sqlite != null && sqlite.State != ConnectionState.Closed)
-                {
-                    throw new InvalidOperationException("The connection is open.");
-                }
                 connectionString = value;
                 DbConnectionStringBuilder jet = new DbConnectionStringBuilder();
                 jet.ConnectionString = value ?? string.Empty;

@@ -9,15 +9,6 @@ namespace System.Data.OleDb
     /// </summary>
     internal class OleDbParameterCollection : ArrayList, IDataParameterCollection
     {
-        public override int Add(object value)
-        {
-            if (!(value is IDataParameter))
-            {
-                throw new InvalidCastException("Not an IDataParameter: " + (value == null ? "null" : value.GetType().FullName));
-            }
-            return base.Add(value);
-        }
-
         public object this[string parameterName]
         {
             get { return this[IndexOf(parameterName)]; }

@@ -29,37 +29,19 @@ namespace SqlServerStandIn
             {
                 case 0x26: // INTN
                 case 0x68: // BITN
-                case 0x6D: // FLTN
-                case 0x6E: // MONEYN
                 case 0x6F: // DATETIMN
                     int max = r.Byte();
                     data = Nullable(r.Bytes(r.Byte()));
-                    p.Kind = type == 0x26 ? (max == 8 ? Kind.Int8 : Kind.Int4) : type == 0x68 ? Kind.Bit
-                        : type == 0x6D ? Kind.Float : type == 0x6E ? Kind.Decimal : Kind.DateTime;
+                    p.Kind = type == 0x26 ? (max == 8 ? Kind.Int8 : Kind.Int4) : type == 0x68 ? Kind.Bit : Kind.DateTime;
                     p.Value = data == null ? null : Fixed(type, data);
                     break;
-                case 0x6A: // DECIMALN
-                case 0x6C: // NUMERICN
-                    r.Skip(2);
-                    byte scale = r.Byte();
-                    data = Nullable(r.Bytes(r.Byte()));
-                    p.Kind = Kind.Decimal;
-                    p.Value = data == null ? null : (object)Decimal(data, scale);
-                    break;
                 case 0xA7: // BIGVARCHAR
-                case 0xAF: // BIGCHAR
                 case 0xE7: // NVARCHAR
-                case 0xEF: // NCHAR
-                    bool plp = r.UInt16() == 0xFFFF;
+                    r.UInt16(); // max length
                     byte[] collation = r.Bytes(5);
-                    data = plp ? r.Plp() : r.UShortBytes();
+                    data = r.UShortBytes();
                     p.Kind = Kind.NVarChar;
-                    p.Value = data == null ? null : (type >= 0xE7 ? System.Text.Encoding.Unicode : Encoding(collation)).GetString(data);
-                    break;
-                case 0xA5: // BIGVARBINARY
-                case 0xAD: // BIGBINARY
-                    p.Kind = Kind.VarBinary;
-                    p.Value = r.UInt16() == 0xFFFF ? r.Plp() : r.UShortBytes();
+                    p.Value = data == null ? null : (type == 0xE7 ? System.Text.Encoding.Unicode : Encoding(collation)).GetString(data);
                     break;
                 default:
                     throw new NotSupportedException("The stand-in does not take parameters of TDS type 0x" + type.ToString("X2") + ".");
@@ -77,23 +59,12 @@ namespace SqlServerStandIn
                     return d.Length == 1 ? d[0] : d.Length == 2 ? BitConverter.ToInt16(d, 0) : d.Length == 4 ? BitConverter.ToInt32(d, 0) : (object)BitConverter.ToInt64(d, 0);
                 case 0x68:
                     return d[0] != 0;
-                case 0x6D:
-                    return d.Length == 4 ? BitConverter.ToSingle(d, 0) : (object)BitConverter.ToDouble(d, 0);
-                case 0x6E:
-                    return (d.Length == 4 ? BitConverter.ToInt32(d, 0) : ((long)BitConverter.ToInt32(d, 0) << 32) | BitConverter.ToUInt32(d, 4)) / 10000m;
                 default:
                     DateTime day = new DateTime(1900, 1, 1);
                     return d.Length == 4
                         ? day.AddDays(BitConverter.ToUInt16(d, 0)).AddMinutes(BitConverter.ToUInt16(d, 2))
                         : day.AddDays(BitConverter.ToInt32(d, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(d, 4) / 0.3));
             }
-        }
-
-        private static decimal Decimal(byte[] d, byte scale)
-        {
-            decimal v = new decimal(BitConverter.ToInt32(d, 1), d.Length > 5 ? BitConverter.ToInt32(d, 5) : 0,
-                d.Length > 9 ? BitConverter.ToInt32(d, 9) : 0, d[0] == 0, 0);
-            return v / (decimal)Math.Pow(10, scale);
         }
 
         private static Encoding Encoding(byte[] collation)

@@ -25,7 +25,6 @@ namespace SqlServerStandIn
         public byte Byte() { return _buf[_pos++]; }
         public ushort UInt16() { ushort v = BitConverter.ToUInt16(_buf, _pos); _pos += 2; return v; }
         public uint UInt32() { uint v = BitConverter.ToUInt32(_buf, _pos); _pos += 4; return v; }
-        public ulong UInt64() { ulong v = BitConverter.ToUInt64(_buf, _pos); _pos += 8; return v; }
 
         public byte[] Bytes(int count)
         {
@@ -47,26 +46,12 @@ namespace SqlServerStandIn
             return len == 0xFFFF ? null : Bytes(len);
         }
 
-        /// <summary>Partially length-prefixed bytes (the MAX types), null for the PLP null.</summary>
-        public byte[] Plp()
-        {
-            if (UInt64() == ulong.MaxValue)
-            {
-                return null;
-            }
-            MemoryStream ms = new MemoryStream();
-            for (uint chunk = UInt32(); chunk != 0; chunk = UInt32())
-            {
-                ms.Write(Bytes((int)chunk), 0, (int)chunk);
-            }
-            return ms.ToArray();
-        }
     }
 
     /// <summary>
     /// How a value travels back: the nullable TDS type it is written as.
     /// </summary>
-    internal enum Kind { Bit, Int4, Int8, Float, Decimal, DateTime, NVarChar, VarBinary }
+    internal enum Kind { Bit, Int4, Int8, Decimal, DateTime, NVarChar }
 
     /// <summary>
     /// A result column or a returned parameter: name and TDS type.
@@ -76,17 +61,14 @@ namespace SqlServerStandIn
         public string Name;
         public Kind Kind;
         public byte Scale;
-        public bool Max;
 
         public static Kind KindOf(Type t)
         {
             if (t == typeof(bool)) return Kind.Bit;
             if (t == typeof(sbyte) || t == typeof(byte) || t == typeof(short) || t == typeof(ushort) || t == typeof(int)) return Kind.Int4;
             if (t == typeof(uint) || t == typeof(long) || t == typeof(ulong)) return Kind.Int8;
-            if (t == typeof(float) || t == typeof(double)) return Kind.Float;
             if (t == typeof(decimal)) return Kind.Decimal;
             if (t == typeof(DateTime)) return Kind.DateTime;
-            if (t == typeof(byte[])) return Kind.VarBinary;
             return Kind.NVarChar;
         }
 
@@ -99,24 +81,18 @@ namespace SqlServerStandIn
                 case Kind.Bit: return Convert.ToBoolean(v);
                 case Kind.Int4: return Convert.ToInt32(v);
                 case Kind.Int8: return Convert.ToInt64(v);
-                case Kind.Float: return Convert.ToDouble(v);
                 case Kind.Decimal: return Convert.ToDecimal(v);
                 case Kind.DateTime: return Convert.ToDateTime(v);
-                case Kind.VarBinary: return v as byte[] ?? Encoding.UTF8.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture));
                 default: return v is byte[] ? Encoding.UTF8.GetString((byte[])v) : Convert.ToString(v, CultureInfo.InvariantCulture);
             }
         }
 
-        /// <summary>Widens the column (decimal scale, MAX length) so that the value fits.</summary>
+        /// <summary>Widens the column's decimal scale so that the value fits.</summary>
         public void Fit(object v)
         {
             if (v is decimal)
             {
                 Scale = Math.Max(Scale, (byte)(decimal.GetBits((decimal)v)[3] >> 16));
-            }
-            else if (v is string && ((string)v).Length > 4000 || v is byte[] && ((byte[])v).Length > 8000)
-            {
-                Max = true;
             }
         }
     }
@@ -209,11 +185,9 @@ namespace SqlServerStandIn
                 case Kind.Bit: return Byte(0x68).Byte(1);
                 case Kind.Int4: return Byte(0x26).Byte(4);
                 case Kind.Int8: return Byte(0x26).Byte(8);
-                case Kind.Float: return Byte(0x6D).Byte(8);
                 case Kind.Decimal: return Byte(0x6A).Byte(17).Byte(38).Byte(c.Scale);
                 case Kind.DateTime: return Byte(0x6F).Byte(8);
-                case Kind.VarBinary: return Byte(0xA5).UInt16(c.Max ? 0xFFFF : 8000);
-                default: return Byte(0xE7).UInt16(c.Max ? 0xFFFF : 8000).Bytes(Collation);
+                default: return Byte(0xE7).UInt16(8000).Bytes(Collation);
             }
         }
 
@@ -221,18 +195,13 @@ namespace SqlServerStandIn
         {
             if (v == null)
             {
-                if (c.Kind == Kind.NVarChar || c.Kind == Kind.VarBinary)
-                {
-                    return c.Max ? UInt64(ulong.MaxValue) : UInt16(0xFFFF);
-                }
-                return Byte(0);
+                return c.Kind == Kind.NVarChar ? UInt16(0xFFFF) : Byte(0);
             }
             switch (c.Kind)
             {
                 case Kind.Bit: return Byte(1).Byte((bool)v ? 1 : 0);
                 case Kind.Int4: return Byte(4).Int32((int)v);
                 case Kind.Int8: return Byte(8).Bytes(BitConverter.GetBytes((long)v));
-                case Kind.Float: return Byte(8).Bytes(BitConverter.GetBytes((double)v));
                 case Kind.Decimal:
                     // Adding a zero of the column's scale brings the value to exactly that scale.
                     int[] bits = decimal.GetBits((decimal)v + new decimal(0, 0, 0, false, c.Scale));
@@ -248,17 +217,8 @@ namespace SqlServerStandIn
                     }
                     return Byte(8).Int32(days).UInt32(ticks);
                 default:
-                    byte[] data = c.Kind == Kind.VarBinary ? (byte[])v : Encoding.Unicode.GetBytes((string)v);
-                    if (!c.Max)
-                    {
-                        return UInt16(data.Length).Bytes(data);
-                    }
-                    UInt64((ulong)data.Length);
-                    if (data.Length > 0)
-                    {
-                        UInt32((uint)data.Length).Bytes(data);
-                    }
-                    return UInt32(0);
+                    byte[] data = Encoding.Unicode.GetBytes((string)v);
+                    return UInt16(data.Length).Bytes(data);
             }
         }
     }

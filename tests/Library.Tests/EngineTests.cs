@@ -11,7 +11,7 @@ namespace Library.Tests
     public class EngineTests
     {
         [Fact]
-        public void JsonHelper_RoundTripsAndTurnsCrLfIntoBr()
+        public void JsonHelper_RoundTripsAndKeepsCrLfInValues()
         {
             AlertInfo a = new AlertInfo { AlertId = 7, Title = "t\"x", Context = "c" };
             AlertInfo back = JsonHelper.FromJSON<AlertInfo>(JsonHelper.ToJSON(a));

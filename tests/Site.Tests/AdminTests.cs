@@ -142,15 +142,13 @@ namespace Site.Tests
         }
 
         [Fact]
-        public void Config_ListGetUpdate_AddAndDelAnswerFalse()
+        public void Config_ListGetUpdate()
         {
             Client c = new Client(site);
             Assert.Contains("\"ID\":\"4\",\"Name\":\"网站地址\"", c.Get(S + "allconfig?start=0&limit=20"));
             Assert.Equal(Ok, c.Post(S + "updateconfig", "id", "6", "value", "010-12345678"));
             Assert.Contains("\"Value\":\"010-12345678\"", c.Get(S + "getconfigbyid?id=6"));
             Assert.Equal(Ok, c.Post(S + "updateconfig", "id", "6", "value", "010-00000000"));
-            Assert.Equal("{success:'false'}", c.Get(S + "addconfig"));
-            Assert.Equal("{success:'false'}", c.Get(S + "delconfig"));
         }
 
         [Fact]

@@ -1,13 +1,9 @@
-using MODEL;
-
 namespace IDAL
 {
     /// <summary>
-    /// 会员数据访问 (SQL Server stored procedures USP_CheckUser, CreateUser)
+    /// 会员数据访问 (SQL Server stored procedures USP_CheckUser, CreateUser); nothing calls through it.
     /// </summary>
     public interface IMember
     {
-        bool Login(string username, string userpwd, string loginip);
-        string Create(MMember model);
     }
 }

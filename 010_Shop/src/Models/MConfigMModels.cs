@@ -33,8 +33,11 @@ namespace Shop.Models
 
             sql = "insert into [tb_mc_config] ( " +
                 " Name, " +
-                " [Value]" +
-                " )values( ?, ? )";
+                " Content, " +
+                " Img_Logo, " +
+                " Img_LogoB, " +
+                " Intro" +
+                " )values( ?, ?, ?, ?, ? )";
             ad = new OleDb();
             try
             {
@@ -42,7 +45,10 @@ namespace Shop.Models
                 // stay in the same order as the column list above.
                 ad.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, sql,
                     Param("@Name", model.Name),
-                    Param("@Value", model.Content));
+                    Param("@Content", model.Content),
+                    Param("@Img_Logo", model.Img_Logo),
+                    Param("@Img_LogoB", model.Img_LogoB),
+                    Param("@Intro", model.Intro));
                 // The flag turns true only when no exception was thrown; any failure is swallowed
                 // and the caller just gets false.
                 flag = true;

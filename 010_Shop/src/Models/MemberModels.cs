@@ -466,7 +466,9 @@ namespace Shop.Models
             string bbb = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + sitepass + "&x_content=" +
                 Smscontent + "&x_sitepass=" + sitepass;
             using (System.Net.WebClient web = new System.Net.WebClient())
+            {
                 Rcontent = web.DownloadString(bbb);
+            }
         }
         //***********************************************************
         public string GetFav(string userid)
