@@ -48,7 +48,7 @@ namespace BLL.Models
             bool reval = false;
             model.RootId = 0;
             model.Child = 0;
-            model.Depth = 0;
+            model.Depth = GetDepth(model.ParentId.ToString());
             model.Readme = "";
             model.OrderId = 0;
             string strsql = " update [tb_mc_class] set ClassName='" + SqlText(model.ClassName) + "', ParentId=" + model.ParentId.ToString() + ", Depth=" + model.Depth.ToString() + ", RootId=" + model.RootId.ToString() +
@@ -87,7 +87,7 @@ namespace BLL.Models
                 if (validPaging)
                 {
                     dt = DB.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, strsql).Tables[0];
-                    strtotalCount = DB.ExecuteScalar(ZenderenConfig.ConnectionStringA, CommandType.Text, "select count(*) from [tb_mc_class]").ToString();
+                    strtotalCount = DB.ExecuteScalar(ZenderenConfig.ConnectionStringA, CommandType.Text, "select count(*) from [tb_mc_class] where " + strwhere).ToString();
                 }
             }
             catch (Exception ex)

@@ -203,8 +203,8 @@ namespace DAL
             _filter = sb_filter.ToString();
             SqlParameter[] prams = 
             {
-                new SqlParameter("@rfile",SqlDbType.VarChar,100),
-                new SqlParameter("@filter",SqlDbType.VarChar,100)
+                new SqlParameter("@rfile",SqlDbType.VarChar,4000),
+                new SqlParameter("@filter",SqlDbType.VarChar,4000)
             };
             prams[0].Value = _rfile;
             prams[1].Value = _filter;

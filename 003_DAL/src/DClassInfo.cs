@@ -215,8 +215,8 @@ namespace DAL
             }
             filter = sb2.ToString();
             SqlParameter[] Parameters ={
-                                           new SqlParameter("@rfile",SqlDbType.VarChar,100),
-                                           new SqlParameter("@filter",SqlDbType.VarChar,100)
+                                           new SqlParameter("@rfile",SqlDbType.VarChar,4000),
+                                           new SqlParameter("@filter",SqlDbType.VarChar,4000)
                                        };
             Parameters[0].Value = rfile;
             Parameters[1].Value = filter;

@@ -3,11 +3,11 @@ using MODEL;
 namespace IMODELS
 {
    /// <summary>
-   /// Config maintenance; note that adding takes an MBrand, while updating takes MConfig.
+   /// Config maintenance.
    /// </summary>
    public interface IManageConfig
     {
-        bool AddConfig(MBrand model);
+        bool AddConfig(MConfig model);
         bool UpdateConfig(MConfig model);
         bool DelConfig(string id);
         string AllConfig(string start, string limit, string fiter);

@@ -34,8 +34,7 @@ namespace Library.Engine
         public ActionInfo ActionInfo = null;
 
         /// <summary>
-        /// Every outcome is swallowed: a missing or bad "data" value, or an error in Deal, gives no
-        /// error response.
+        /// A missing or bad "data" value gives no response; an error in Deal comes back as an alert.
         /// </summary>
         public void ProcessRequest(HttpContext context)
         {
@@ -49,19 +48,20 @@ namespace Library.Engine
                 {
                     try 
                     {
-                        // An exception from Deal is discarded, so the response still carries
+                        // An exception from Deal becomes an alert; the response still carries
                         // whatever callbacks and alerts were added before it.
                         Deal(a);
                     }
-                    catch(Exception)
+                    catch(Exception ex)
                     {
                         System.Console.WriteLine();
+                        a.AddAlert(-1, "Error", ex.Message);
                     }
                     finally
                     {
                         context.Response.ContentType = "text/plain";
-                        // The ActionInfo is echoed back with its callbacks and alerts even when
-                        // processing failed.
+                        // The ActionInfo is echoed back with its callbacks and alerts, the error's
+                        // alert included.
                         context.Response.Write(a.ToJSON());
                         // Response.End throws ThreadAbortException, which the outer catch
                         // swallows.

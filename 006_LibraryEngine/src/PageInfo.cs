@@ -119,8 +119,9 @@ namespace Library.Engine
             else
             {
                 // Example: PageNo 3, PageSize 10 starts at index 20. A PageNo past the last page
-                // makes index exceed Count and GetRange throws.
+                // starts at Count and gives an empty page.
                 int index = (mPageInfo.PageNo - 1) * mPageInfo.PageSize;
+                if (index > mInList.Count) { index = mInList.Count; }
                 // Clamps the last page: 25 items, size 10, page 3 gives length 5.
                 int len = mPageInfo.PageSize > (mInList.Count - index) ? (mInList.Count - index) : mPageInfo.PageSize;
                 outList = mInList.GetRange(index, len);

@@ -82,7 +82,7 @@ namespace DAL.Tests
             _dal.InsertAdmin(Admin("fit2", 88));
             _dal.InsertAdmin(Admin("fit3", 89));
 
-            List<MAdmin> rows = _dal.AllAdminByFiter(Fields(), new Dictionary<string, string> { { "role", "Roleid=88" }, { "name", "userid<>'fit2'" } });
+            List<MAdmin> rows = _dal.AllAdminByFiter(Fields(), new Dictionary<string, string> { { "role", "Roleid=88" }, { "name", "userid<>'fit2'" }, { "pad", "userid<>'" + new string('x', 100) + "'" } });
 
             MAdmin row = Assert.Single(rows);
             Assert.Equal("fit1", row.Userid);

@@ -94,7 +94,7 @@ namespace DAL.Tests
             _dal.InsertClassInfo(Class("fiter b", parent, 2));
             _dal.InsertClassInfo(Class("fiter a", parent, 1));
 
-            List<MClassInfo> rows = _dal.AllClassinfoByFiter(Fields(), new Dictionary<string, string> { { "parent", "ParentId=" + parent } });
+            List<MClassInfo> rows = _dal.AllClassinfoByFiter(Fields(), new Dictionary<string, string> { { "parent", "ParentId=" + parent }, { "pad", "ClassName<>'" + new string('x', 100) + "'" } });
 
             Assert.Equal(new[] { "fiter a", "fiter b" }, rows.ConvertAll(c => c.ClassName));
             Assert.Equal("readme", rows[0].Readme);

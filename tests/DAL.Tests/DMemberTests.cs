@@ -20,6 +20,8 @@ namespace DAL.Tests
             string id = _dal.Create(Member("create1", "secret"));
 
             Assert.True(int.Parse(id) > 0);
+            System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo("mariadb", "-h 127.0.0.1 -P 33061 -u root -N test4 -e \"select BirthDay from TB_MC_Member where id=" + id + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            Assert.Equal("1990-01-01 00:00:00", System.Diagnostics.Process.Start(psi).StandardOutput.ReadToEnd().Trim());
             Assert.Equal("0", _dal.Create(Member("create1", "other")));
         }
 

@@ -66,6 +66,7 @@ namespace Library.Tests
             ActionInfo back = JsonHelper.FromJSON<ActionInfo>(writer.ToString());
             Assert.Equal("load", back.ActionType);
             Assert.Equal("load", back.CallBack["done"]);
+            Assert.Equal("fails after the callback", back.AlertInfoList.Single().Context);
         }
 
         [Fact]
@@ -85,6 +86,7 @@ namespace Library.Tests
             Assert.Equal(3, pi.NextPage);
             Assert.Equal(1, pi.FromPage);
             Assert.Equal(10, pi.ToPage);
+            Assert.Empty(PageInfo.GetPageList(items, new PageInfo(4, 10)));
 
             PageInfo all = new PageInfo(0, 0);
             Assert.Same(items, PageInfo.GetPageList(items, all));
