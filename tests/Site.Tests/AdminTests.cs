@@ -20,8 +20,11 @@ namespace Site.Tests
         public void Console_LoginGuardPagesAndLogout()
         {
             Client c = new Client(site);
-            c.Get("/managemc3system/index");
-            Assert.EndsWith("/managemc3system/login", c.Location.AbsolutePath);
+            foreach (string p in new[] { "index", "homepage", "pub", "sms", "link", "userinfo" })
+            {
+                c.Get("/managemc3system/" + p);
+                Assert.EndsWith("/managemc3system/login", c.Location.AbsolutePath);
+            }
             Assert.Contains("name=\"userpwd\"", c.Get("/managemc3system/login"));
             Assert.Equal("0", c.Post(S + "checklogin", "username", "admin", "userpwd", "bad"));
             Assert.Equal("1", c.Post(S + "checklogin", "username", "admin", "userpwd", "admin"));
@@ -65,7 +68,9 @@ namespace Site.Tests
             Assert.Contains("├─├─童装", c.Get(S + "classinfoproduct"));
             Assert.Contains("帮助中心", c.Get(S + "articleclassinfobypid?id=0"));
             Assert.Contains("/index/list?id=" + id, c.Get("/"));
+            Assert.Contains("\"totalCount\":" + site.Sql("select count(*) from tb_mc_class where parentid=0") + ",", c.Get(S + "classinfo?start=0&limit=20"));
             Assert.Equal(Ok, c.Post(S + "updateclassinfo", "id", id, "ClassName", "童装2", "ParentId", "1", "Intro", "kids2"));
+            Assert.Equal(site.Sql("select depth+1 from tb_mc_class where id=1"), site.Sql("select depth from tb_mc_class where id=" + id));
             Assert.Contains("\"ClassName\":\"童装2\",\"ParentId\":\"1\"", c.Get(S + "loadclassinfo?id=" + id));
             Assert.Equal(Ok, c.Get(S + "deleteclassinfo?id=" + id));
             Assert.Equal("{\"success\":true,\"data\":{}}", c.Get(S + "loadclassinfo?id=" + id));
@@ -75,8 +80,8 @@ namespace Site.Tests
         public void Products_AddListGetUpdateDelete()
         {
             Client c = new Client(site);
-            Assert.Equal(Ok, c.Post(S + "addproduct", "ProductName", "测试手机", "ClassId", "4", "Price", "199", "State", "1", "Stock", "5", "Brand", "1",
-                "Img_Logo", "/a.jpg", "Img_Big", ",/a.jpg", "Intro", "in", "Content", "<b>c</b>", "BuyCount", "0", "Point", "3", "Url", ""));
+            Assert.Equal(Ok, c.Post(S + "addproduct", "ProductName", "测试手机", "ClassId", "4", "Price", "199.5", "State", "1", "Stock", "5", "Brand", "1",
+                "Img_Logo", "/a.jpg", "Img_Big", ",/a.jpg", "Intro", "in", "Content", "<b>c</b>", "Point", "3", "Url", ""));
             string id = Id("tb_mc_product", "productname='测试手机'");
             Assert.Contains("\"ProductName\":\"测试手机\"", c.Get(S + "allclassinfo?start=0&limit=5"));
             Assert.Contains("测试手机", c.Get("/index/list?id=4"));
@@ -85,6 +90,7 @@ namespace Site.Tests
             Assert.Contains("\"ProductName\":\"测试手机2\",\"ClassId\":\"4\",\"Price\":\"299\"", c.Get(S + "getproduct?id=" + id));
             Assert.Contains("测试手机2", c.Get("/index/views?productid=" + id));
             Assert.Equal(Ok, c.Get(S + "delproduct?id=" + id));
+            Assert.Equal("{\"success\":true,\"data\":{}}", c.Get(S + "getproduct?id=" + id));
             Assert.DoesNotContain("测试手机", c.Get(S + "allclassinfo?start=0&limit=5"));
         }
 
@@ -107,16 +113,17 @@ namespace Site.Tests
         {
             site.Sql("insert into tb_mc_order (OrderNum,State,Price,Paytype,RecName,EmsType) values ('ADM-A',0,99,1,'Ann',1),('ADM-B',0,50,1,'Ben',1)");
             string a = Id("tb_mc_order", "ordernum='ADM-A'"), b = Id("tb_mc_order", "ordernum='ADM-B'");
-            site.Sql("insert into tb_mc_ordermore (OrderId,Productid,Price,Count,ProductMoreInfo) values (" + a + ",1,99,2,'红{$yc$}L')");
+            site.Sql("insert into tb_mc_ordermore (OrderId,Productid,Price,Count,ProductMoreInfo) values (" + a + ",1,99,2,'<b>红</b>{$yc$}L')");
             Client c = new Client(site);
             Assert.Equal(Ok, c.Post(S + "updateorderinfo", "ID", a, "OrderNum", "ADM-A", "OrderTime", "2011-05-09 10:00:00", "State", "2", "Price", "99",
                 "Paytype", "1", "RecName", "Ann", "EmsType", "1", "EmsState", "1", "EmsNo", "SF1"));
             Assert.Contains("\"ID\":\"" + a + "\",\"OrderNum\":\"ADM-A\",\"UserId\":\"0\",\"OrderTime\":", c.Get(S + "allorderinfo?start=0&limit=10"));
             Assert.Equal("ADM-A|2|Ann|SF1\nADM-B|0|Ben|", site.Sql("select ordernum,state,recname,emsno from tb_mc_order where ordernum like 'ADM-%' order by id"));
             Assert.Contains("\"State\":\"2\",\"Price\":\"99\",\"Point\":\"0\",\"Paytype\":\"1\",\"RecName\":\"Ann\"", c.Get(S + "getordersbyid?id=" + a));
-            Assert.Equal("<tr><td ><a href='/index/views?productid=1'>男士衬衫</a></td><td>红</td><td>L</td><td>99</td><td>2</td></tr>", c.Get(S + "getordermoreinfo?id=" + a));
+            Assert.Equal("<tr><td ><a href='/index/views?productid=1'>男士衬衫</a></td><td>&lt;b&gt;红&lt;/b&gt;</td><td>L</td><td>99</td><td>2</td></tr>", c.Get(S + "getordermoreinfo?id=" + a));
             Assert.Equal(Ok, c.Get(S + "delorderinfo?id=" + a));
             Assert.Equal(Ok, c.Get(S + "delorderinfo?id=" + b));
+            Assert.Equal("{\"success\":true,\"data\":{}}", c.Get(S + "getordersbyid?id=" + b));
             Assert.Equal("", site.Sql("select id from tb_mc_order where ordernum like 'ADM-%'"));
         }
 
@@ -135,8 +142,9 @@ namespace Site.Tests
             Assert.Equal(Ok, c.Post(S + "addship", "Name", "顺丰", "Price", "15", "Intro", "fast", "Flag", "0"));
             id = Id("tb_mc_ems", "name='顺丰'");
             Assert.Contains("\"Name\":\"顺丰\",\"Price\":\"15\"", c.Get(S + "allship?start=0&limit=10"));
-            Assert.Equal(Ok, c.Post(S + "updateship", "id", id, "Name", "顺丰2", "Price", "16", "Intro", "fast2"));
-            Assert.Contains("\"Name\":\"顺丰2\",\"Price\":\"16\"", c.Get(S + "getshipbyid?id=" + id));
+            Assert.Equal(Ok, c.Post(S + "updateship", "id", id, "Name", "顺丰2", "Price", "16.5", "Intro", "fast2", "Flag", "1"));
+            Assert.Contains("\"Name\":\"顺丰2\",\"Price\":\"16.5\"", c.Get(S + "getshipbyid?id=" + id));
+            Assert.Equal("0", site.Sql("select flag from tb_mc_ems where id=" + id));
             Assert.Equal(Ok, c.Get(S + "delship?id=" + id));
             Assert.DoesNotContain("顺丰", c.Get(S + "allship?start=0&limit=10"));
         }

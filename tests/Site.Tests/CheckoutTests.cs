@@ -28,6 +28,8 @@ namespace Site.Tests
             Assert.Contains("name=\"post\" value=\"2\"", c.Get("/order/order_ship"));
             c.Post("/order/order_ship", "post", "2", "ctl00_MainPlace_ddl_SendTime_SendTime", "只工作日送货", "memo_text", "请尽快");
             Assert.Equal("/order/order_pay", c.Location.AbsolutePath);
+            c.Post("/order/order_check", "payid", "web", "linbank", "999");
+            Assert.Equal(System.Net.HttpStatusCode.OK, c.Status);
             string html = c.Post("/order/order_check", "payid", payid, "linbank", linbank);
             Assert.Contains("id=\"price\">" + price + "<", html);
             Assert.Contains("id=\"point\">" + point + "<", html);
@@ -49,17 +51,21 @@ namespace Site.Tests
             string email;
             Client c = MemberTests.Register(site, out email);
             c.Get("/member/member_logout");
-            c.Post("/cart/buy", "id", "1", "count", "2", "yansecm", "\"红色\"\"XL\"");
+            c.Post("/cart/buy", "id", "1", "count", "2", "yansecm", "\"<i>红色</i>\"\"XL\"");
             c.Post("/cart/buy", "id", "2", "count", "1", "yansecm", "\"蓝色\"\"L\"");
+            c.Post("/cart/buy", "id", "3", "count", "-1", "yansecm", "\"黑色\"\"128G\"");
             Assert.Contains("name=\"login_type\"", c.Get("/order/order_login"));
             c.Post("/order/order_login", "login_type", "login", "email", email, "pwd", "p1");
+            Assert.Equal("/order/order_address", c.Location.AbsolutePath);
+            c.Post("/order/order_ship", "post", "2");
             Assert.Equal("/order/order_address", c.Location.AbsolutePath);
             c.Post("/order/order_address", Address);
             Assert.Equal("/order/order_ship", c.Location.AbsolutePath);
             string id = ShipPayCheckEnd(c, "web", "1", "497.5", "50");
-            Assert.Equal("1|红色{$yc$}XL|2,2|蓝色{$yc$}L|1", site.Sql("select group_concat(productid||'|'||productmoreinfo||'|'||count) from tb_mc_ordermore where orderid=" + id));
+            Assert.Equal("1|<i>红色</i>{$yc$}XL|2,2|蓝色{$yc$}L|1", site.Sql("select group_concat(productid||'|'||productmoreinfo||'|'||count) from tb_mc_ordermore where orderid=" + id));
             string html = c.Get("/order/order_views?id=" + id);
-            Assert.Contains("男士衬衫</a></td><td>红色</td><td>XL</td><td>99</td><td>2</td>", html);
+            Assert.Contains("男士衬衫</a></td><td>&lt;i&gt;红色&lt;/i&gt;</td><td>XL</td><td>99</td><td>2</td>", html);
+            Assert.DoesNotContain("男士衬衫", MemberTests.Register(site, out email).Get("/order/order_views?id=" + id));
             Assert.Contains("男士夹克</a></td><td>蓝色</td><td>L</td><td>299.5</td><td>1</td>", html);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext.Current = new HttpContext(new SiteRequest(site.SiteDir));
@@ -76,7 +82,7 @@ namespace Site.Tests
             c.Post("/order/order_login", Address);
             Assert.Equal("/order/order_ship", c.Location.AbsolutePath);
             string id = ShipPayCheckEnd(c, "bank", "2", "1999", "200");
-            Assert.Equal("123456|李四|13900000000", site.Sql("select u.userpwd||'|'||u.name||'|'||u.mobile from tb_mc_user u join tb_mc_order o on o.userid=u.id where o.id=" + id));
+            Assert.Equal("0|李四|13900000000", site.Sql("select (u.userpwd='123456')||'|'||u.name||'|'||u.mobile from tb_mc_user u join tb_mc_order o on o.userid=u.id where o.id=" + id));
         }
 
         [Fact]

@@ -34,8 +34,11 @@ namespace Site.Tests
         {
             Client c = new Client(site);
             Assert.Contains("/mcscriptmanageservices/checklogin.aspx", c.Get("/managemc3system/login.aspx"));
-            c.Get("/managemc3system/index.aspx");
-            Assert.EndsWith("/managemc3system/login.aspx", c.Location.AbsolutePath);
+            foreach (string p in new[] { "index", "homepage", "pub", "sms", "link", "userinfo" })
+            {
+                c.Get("/managemc3system/" + p + ".aspx");
+                Assert.EndsWith("/managemc3system/login.aspx", c.Location.AbsolutePath);
+            }
             Assert.Equal("0", Svc(c, "checklogin", "username", "admin", "userpwd", "bad"));
             Assert.Equal("1", Svc(c, "checklogin", "username", "admin", "userpwd", "admin"));
             Assert.Contains("/managemc3system/homepage.aspx", c.Get("/managemc3system/index.aspx"));
@@ -107,14 +110,14 @@ namespace Site.Tests
         public void Orders_ListDetailsUpdateDelete()
         {
             Client c = new Client(site);
-            c.Post("/cart/buy.aspx", "id", "1", "count", "2", "yansecm", "\"红\" \"L\"");
+            c.Post("/cart/buy.aspx", "id", "1", "count", "2", "yansecm", "\"<b>红</b>\" \"L\"");
             c.Post("/order/order_login.aspx", "ctl00_MainPlace_txtCustomerName", "张三", "ctl00_MainPlace_txtCellphone1", "13900000000", "ctl00_MainPlace_txtPostCode1", "100000", "ctl00_MainPlace_cmbProvince", "北京", "ctl00_MainPlace_cmbCity", "北京", "ctl00_MainPlace_txtAddress", "路1号");
             c.Post("/order/order_ship.aspx", "post", "1", "ctl00_MainPlace_ddl_SendTime_SendTime", "不限", "memo_text", "m");
             c.Post("/order/order_check.aspx", "payid", "web", "linbank", "1");
             c.Post("/order/order_end.aspx");
             string id = site.Sql("select max(id) from tb_mc_order");
             Assert.Contains("\"RecAddress\":\"北京北京路1号\"", Svc(c, "allorderinfo", "start", "0", "limit", "10"));
-            Assert.Contains("<a href='/index/views?productid=1'>男士衬衫</a></td><td>红</td><td>L</td><td>99</td><td>2</td>", Svc(c, "getordermoreinfo", "id", id));
+            Assert.Contains("<a href='/index/views?productid=1'>男士衬衫</a></td><td>&lt;b&gt;红&lt;/b&gt;</td><td>L</td><td>99</td><td>2</td>", Svc(c, "getordermoreinfo", "id", id));
             Assert.Equal("{success:'true'}", Svc(c, "updateorderinfo", "ID", id, "OrderNum", "N1", "UserId", "1", "OrderTime", "2026-01-02 10:00:00", "State", "2", "Price", "198", "Point", "20", "Paytype", "1",
                 "RecName", "李四", "RecAddress", "上海", "RecZip", "200000", "RecTel", "", "RecMobile", "139", "RecArieid", "0", "Intro", "", "EmsType", "1", "EmsState", "1", "EmsNo", "SF1", "EmsIntro", "已发货"));
             Assert.Contains("\"RecName\":\"李四\",\"RecAddress\":\"上海\"", Svc(c, "getordersbyid", "id", id));
@@ -199,7 +202,8 @@ namespace Site.Tests
         {
             Client c = new Client(site);
             string ann = "ann" + System.DateTime.Now.Ticks;
-            Form(c, "/account/register.aspx", "$UserName", ann, "$Password", "pw1", "$ConfirmPassword", "pw1", "$Email", "a@x.com", "StepNextButtonButton", "Create User");
+            Form(c, "/account/register.aspx?ReturnUrl=" + site.BaseUrl + "/showmessage.aspx", "$UserName", ann, "$Password", "pw1", "$ConfirmPassword", "pw1", "$Email", "a@x.com", "StepNextButtonButton", "Create User");
+            Assert.Equal("/", c.Location.AbsolutePath);
             Assert.Contains(">" + ann + "</span>", c.Get("/account/changepassword.aspx"));
             Assert.Contains("Your password has been changed", Form(c, "/account/changepassword.aspx", "$CurrentPassword", "pw1", "$NewPassword", "pw2", "$ConfirmNewPassword", "pw2", "ChangePasswordPushButton", "Change Password"));
             Form(c, "/account/changepassword.aspx", "__EVENTTARGET", "ctl00$HeadLoginView$HeadLoginStatus$ctl00");

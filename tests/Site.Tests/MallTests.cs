@@ -82,8 +82,11 @@ namespace Site.Tests
             Assert.Contains("原问题或答案不正确", c.Post("/member/member_pwd.aspx", "UserQuestion2", "x", "UserAnswer22", "y", "UserQuestion12", "q2", "UserAnswer12", "a2"));
             Assert.Equal("q|a", site.Sql("select userpwdquestion,userpwdpwd from tb_mc_user where username='m1@b.cn'"));
 
+            c.Get("/member/checkuserid.aspx?id=1");
             Assert.Contains("已加入收藏", c.Get("/member/checkuserid.aspx?id=2"));
-            Assert.Contains("男士夹克", c.Get("/member/member_fav.aspx"));
+            string favs = c.Get("/member/member_fav.aspx");
+            Assert.Contains("男士衬衫", favs);
+            Assert.Contains("男士夹克", favs);
             Assert.DoesNotContain("男士夹克", c.Post("/member/member_fav.aspx", "edit", "ok"));
             c.Post("/member/member_msg.aspx", "content", "你好");
             Assert.Equal("你好", site.Sql("select content from tb_mc_msg m join tb_mc_user u on u.id=m.userid where u.username='m1@b.cn'"));
@@ -108,11 +111,13 @@ namespace Site.Tests
             c.Get("/member/member_logout.aspx");
             c.Get("/order/order_login.aspx");
             Assert.Equal("/", c.Location.AbsolutePath);
-            Buy(c, "1", "2", "\"红色\" \"L\"");
+            Buy(c, "1", "2", "\"<i>红色</i>\" \"L\"");
             Buy(c, "2", "1", "\"蓝色\" \"L\"");
             c.Post("/order/order_login.aspx", "login_type", "1", "email", "m2@b.cn", "pwd", "bad");
             Assert.Equal("/member/member_login.aspx", c.Location.AbsolutePath);
             c.Post("/order/order_login.aspx", "login_type", "1", "email", "m2@b.cn", "pwd", "secret");
+            Assert.Equal("/order/order_address.aspx", c.Location.AbsolutePath);
+            c.Post("/order/order_ship.aspx", "post", "2");
             Assert.Equal("/order/order_address.aspx", c.Location.AbsolutePath);
             c.Post("/order/order_address.aspx", "ctl00_MainPlace_txtCustomerName", "李四", "ctl00_MainPlace_txtCellphone1", "139", "ctl00_MainPlace_txtPostCode1", "200000", "ctl00_MainPlace_cmbProvince", "上海", "ctl00_MainPlace_cmbCity", "上海", "ctl00_MainPlace_txtAddress", "南京路");
             Assert.Equal("/order/order_ship.aspx", c.Location.AbsolutePath);
@@ -121,10 +126,12 @@ namespace Site.Tests
             Assert.Contains("李四 上海上海南京路", check);
             Assert.Contains("商品金额：￥497.5", check);
             Assert.Contains("订单已提交", c.Post("/order/order_end.aspx"));
+            c.Post("/order/order_end.aspx");
             string id = site.Sql("select o.id from tb_mc_order o join tb_mc_user u on u.id=o.userid where u.username='m2@b.cn'");
             Assert.Equal("李四|上海上海南京路|497.5|2", site.Sql("select recname,recaddress,price,emsno from tb_mc_order where id=" + id));
             Assert.Contains("/order/order_views.aspx?id=" + id, c.Get("/member/member_order.aspx"));
-            Assert.Contains("男士衬衫</a></td><td>红色</td><td>L</td><td>99</td><td>2</td>", c.Get("/order/order_views.aspx?id=" + id));
+            Assert.Contains("男士衬衫</a></td><td>&lt;i&gt;红色&lt;/i&gt;</td><td>L</td><td>99</td><td>2</td>", c.Get("/order/order_views.aspx?id=" + id));
+            Assert.DoesNotContain("男士衬衫", Member(site, "m3@b.cn").Get("/order/order_views.aspx?id=" + id));
             Assert.Contains("购物车是空的", c.Get("/cart/cart.aspx"));
         }
 
@@ -133,6 +140,7 @@ namespace Site.Tests
         {
             Client c = new Client(site);
             Buy(c, "4", "3", "\"黑色\" \"XL\"");
+            Buy(c, "1", "-2", "\"红色\" \"L\"");
             c.Get("/order/order_address.aspx");
             Assert.Equal("/order/order_login.aspx", c.Location.AbsolutePath);
             c.Post("/order/order_login.aspx", "ctl00_MainPlace_txtCustomerName", "王五", "ctl00_MainPlace_txtCellphone1", "137", "ctl00_MainPlace_txtPostCode1", "300000", "ctl00_MainPlace_cmbProvince", "天津", "ctl00_MainPlace_cmbCity", "天津", "ctl00_MainPlace_txtAddress", "和平路");
@@ -142,6 +150,7 @@ namespace Site.Tests
             c.Post("/order/order_end.aspx");
             Assert.Equal("王五|天津天津和平路|59.7|3|王五", site.Sql("select recname,recaddress,o.price,m.count,u.name from tb_mc_order o join tb_mc_ordermore m on m.orderid=o.id join tb_mc_user u on u.id=o.userid where o.recname='王五'"));
             Assert.Contains("/order/order_views.aspx?id=", c.Get("/member/member_order.aspx"));
+            Assert.NotEqual("123456", site.Sql("select userpwd from tb_mc_user where name='王五'"));
         }
     }
 }

@@ -14,17 +14,28 @@ namespace Site.Tests
         {
             email = "m" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.com";
             Client c = new Client(site);
-            Assert.Contains("/member/checkuseremail?userName=", c.Get("/member/reg_member"));
             Assert.Equal("yes", c.Get("/member/checkuseremail?userName=" + email).Trim());
-            c.Post("/member/reg_member", "email", email, "pwd", "p1");
+            RegMember(c, email, "p1");
             Assert.Equal("/member/reg_mobile", c.Location.AbsolutePath);
             Assert.Equal("no", c.Get("/member/checkuseremail?userName=" + email).Trim());
             return c;
         }
 
+        /// <summary>Posts the registration form with the code that the form shows.</summary>
+        internal static void RegMember(Client c, string email, string pwd)
+        {
+            string form = c.Get("/member/reg_member");
+            Assert.Contains("/member/checkuseremail?userName=", form);
+            c.Post("/member/reg_member", "email", email, "pwd", pwd, "r_code", System.Text.RegularExpressions.Regex.Match(form, "<b id=\"code\">(\\d+)</b>").Groups[1].Value);
+        }
+
         [Fact]
         public void Register_Logout_Login_GoodAndBadPassword()
         {
+            Client bot = new Client(site);
+            bot.Post("/member/reg_member", "email", "bot@example.com", "pwd", "p1");
+            Assert.Equal("/member/reg_member", bot.Location.AbsolutePath);
+            Assert.Equal("", site.Sql("select id from tb_mc_user where email='bot@example.com'"));
             string email;
             Client c = Register(site, out email);
             Assert.Equal(email + "|p1", site.Sql("select username||'|'||userpwd from tb_mc_user where email='" + email + "'"));
@@ -73,6 +84,10 @@ namespace Site.Tests
             Assert.Equal("/member/member_fav", c.Location.AbsolutePath);
             Assert.Contains("ProductId=1 ", html);
             Assert.Contains("ProductId=3 ", html);
+            Assert.Equal("1,3,", site.Sql("select fav from tb_mc_fav f join tb_mc_user u on u.id=f.userid where u.email='" + email + "'"));
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            System.Web.HttpContext.Current = new System.Web.HttpContext(new SiteRequest(site.SiteDir));
+            Assert.False(new Shop.Models.MCartModels().DelFav("999999", "1"));
             html = c.Post("/member/member_fav", "edit", "ok", "Id", "3");
             Assert.DoesNotContain("ProductId=1 ", html);
             Assert.Contains("ProductId=3 ", html);

@@ -17,8 +17,11 @@ namespace Site.Tests
         {
             Client c = new Client(site);
             string mobile = "139" + new Random().Next(10000000, 99999999);
-            c.Post("/member/reg_member", "email", mobile + "@example.com", "pwd", "secret1");
+            MemberTests.RegMember(c, mobile + "@example.com", "secret1");
             Assert.Equal("/member/reg_mobile", c.Location.AbsolutePath);
+            string wrong = c.Post("/member/reg_mobile", "sep", "2", "mobile", "139'", "num", "000000");
+            Assert.Contains("alert('验证码错误,请确认。')", wrong);
+            Assert.DoesNotContain("mobile=139''>", wrong);
             string html = c.Post("/member/reg_mobile", "ctl00_MainPlace_txtCustomerName", "张三", "ctl00_MainPlace_txtCellphone1", mobile,
                 "ctl00_MainPlace_cmbProvince", "北京", "ctl00_MainPlace_cmbCity", "北京市", "ctl00_MainPlace_txtAddress", "长安街1号", "ctl00_MainPlace_txtPostCode1", "100000");
             Assert.Equal("/member/reg_mobile?sep=2&mobile=" + mobile, c.Location.PathAndQuery);

@@ -54,6 +54,8 @@ namespace Site.Tests
             html = c.Get("/index/views?productid=1");
             Assert.Contains("<dl id=\"his\"><DD><a href='/index/views?Productid=" + id + "'", html);
             Assert.Contains("商品不存在", c.Get("/index/views?productid=999"));
+            c.Get("/index/views?productid=" + AddProduct(c, "<i>标签</i>"));
+            Assert.Contains("alt='&lt;i&gt;标签&lt;/i&gt;'", c.Get("/index/views?productid=1"));
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace Mall.MCScriptManageServices
         protected void Page_Load(object sender, EventArgs e)
         {
             String ProductName = Request["ProductName"] == null ? "0" : Request["ProductName"].ToString();
-            String ClassId = Request["ClassId"] == null ? "" : Request["ClassId"].ToString();
+            String ClassId = Request["ClassId"] == null ? "0" : Request["ClassId"].ToString();
             String Price = Request["Price"] == null ? "0" : Request["Price"].ToString();
             String State = Request["State"] == null ? "0" : Request["State"].ToString();
             String Stock = Request["Stock"] == null ? "0" : Request["Stock"].ToString();
@@ -32,7 +32,7 @@ namespace Mall.MCScriptManageServices
             MProduct tn = new MProduct();
             tn.ProductName = ProductName;
             tn.Classid = Convert.ToInt32(ClassId);
-            tn.Price = Convert.ToInt32(Price);
+            tn.Price = Convert.ToDecimal(Price);
             tn.State = Convert.ToInt32(State);
             tn.Stock = Convert.ToInt32(Stock);
             tn.Brand = Convert.ToInt32(Brand);
@@ -46,7 +46,7 @@ namespace Mall.MCScriptManageServices
             tn.UserName = Convert.ToInt32(UserName);
             tn.Point = Convert.ToInt32(Point);
             tn.IntroMore = IntroMore.Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", "");
-            tn.IsHtml = false;
+            tn.IsHtml = IsHtml == "1" || IsHtml == "true";
             tn.Url = Url;
             ProductModels productman = new ProductModels();
             bool result = productman.AddProduct(tn);

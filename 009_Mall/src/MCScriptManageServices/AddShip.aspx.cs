@@ -25,7 +25,7 @@ namespace Mall.MCScriptManageServices
             model.Id = Convert.ToInt32(Id);
             model.Name = Name;
             model.Intro = Intro;
-            model.Price = Convert.ToInt32(Price);
+            model.Price = Convert.ToDecimal(Price);
             if (Flag == "0")
                 model.Flag = true;
             else

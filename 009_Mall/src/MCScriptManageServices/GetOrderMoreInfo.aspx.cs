@@ -29,14 +29,14 @@ namespace Mall.MCScriptManageServices
                 sb.Append("<a href='/index/views?productid=");
                 sb.Append(tpro.Id.ToString());
                 sb.Append("'>");
-                sb.Append(tpro.ProductName);
+                sb.Append(System.Web.HttpUtility.HtmlEncode(tpro.ProductName));
                 sb.Append("</a></td><td>");
                 string colmore = item["ProductMoreInfo"].ToString();
                 string[] rr = colmore.Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
 
-                sb.Append(rr[0]);
+                sb.Append(System.Web.HttpUtility.HtmlEncode(rr[0]));
                 sb.Append("</td><td>");
-                sb.Append(rr[1]);
+                sb.Append(System.Web.HttpUtility.HtmlEncode(rr[1]));
                 sb.Append("</td><td>");
                 sb.Append(tpro.Price);
                 sb.Append("</td><td>");

@@ -16,7 +16,7 @@ namespace Mall.MCScriptManageServices
             string ID, ProductName, ClassId, Price, State, Stock, Brand, Img_Logo, Img_Big, Intro, Content, AddDate, ClickCount, BuyCount, UserName, Point, IsHtml, Url, IntroMore;
             ID = Request["ID"] == null ? "0" : Request["ID"].ToString();
             ProductName = Request["ProductName"] == null ? "0" : Request["ProductName"].ToString();
-            ClassId = Request["ClassId"] == null ? "" : Request["ClassId"].ToString();
+            ClassId = Request["ClassId"] == null ? "0" : Request["ClassId"].ToString();
             Price = Request["Price"] == null ? "0" : Request["Price"].ToString();
             State = Request["State"] == null ? "0" : Request["State"].ToString();
             Stock = Request["Stock"] == null ? "0" : Request["Stock"].ToString();
@@ -56,7 +56,7 @@ namespace Mall.MCScriptManageServices
             productmodel.BuyCount = Convert.ToInt32(BuyCount);
             productmodel.UserName = Convert.ToInt32(UserName);
             productmodel.Point = Convert.ToInt32(Point);
-            productmodel.IsHtml = false;
+            productmodel.IsHtml = IsHtml == "1" || IsHtml == "true";
 
             productmodel.Url = Url;
             productmodel.IntroMore = IntroMore.Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", "");

@@ -27,7 +27,7 @@ namespace Mall.MCScriptManageServices
             ems.Name = Name;
             ems.Intro = Intro;
             ems.Price = Convert.ToDecimal(Price);
-            ems.Flag = true;
+            ems.Flag = Flag == "0" ? true : false;
 
             Shop.Models.MShipMModels mmm = new Shop.Models.MShipMModels();
             bool status = mmm.UpdateShip(ems);

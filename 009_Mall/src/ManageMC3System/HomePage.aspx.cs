@@ -9,6 +9,10 @@ namespace Mall.ManageMC3System
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["Msuser"] == null)
+            {
+                Response.Redirect("/managemc3system/login.aspx");
+            }
 
         }
     }

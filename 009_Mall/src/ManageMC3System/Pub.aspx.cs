@@ -11,6 +11,10 @@ namespace Mall.ManageMC3System
         protected System.Web.UI.HtmlControls.HtmlHead Head1;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["Msuser"] == null)
+            {
+                Response.Redirect("/managemc3system/login.aspx");
+            }
            
             
             

@@ -20,7 +20,8 @@ namespace Mall.Member
             Shop.Models.MemberModels MemberModels = new Shop.Models.MemberModels();
             string name = MemberModels.CheckUserId();
             string userid = MemberModels.GetUserIdByName(name);
-            MemberModels.SetFav(userid, id);
+            string fav = MemberModels.GetFav(userid);
+            MemberModels.SetFav(userid, string.IsNullOrEmpty(fav) ? id : fav.Substring(1) + "," + id);
 
         }
     }

@@ -34,6 +34,7 @@ namespace Mall.Order
                 Shop.Models.MOrderModels modelorerm = new Shop.Models.MOrderModels();
                 modelorder.OrderTime = DateTime.Now;
                 modelorerm.CreateOrder(modelorder);
+                Session["model_order"] = null;
 
                 DataTable dt = new DataTable();
                 dt = modelorerm.GetOrderByFiter("ordernum='" + modelorder.OrderNum.ToString() + "' ");
@@ -71,6 +72,10 @@ namespace Mall.Order
                         arrys2 = arrys1[1].Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
 
                         Counts = arrys2[0];
+                        if (Convert.ToInt32(Counts) < 1)
+                        {
+                            continue;
+                        }
                         string str5 = arrys2[1].Replace(" ", "");
                         arrys3 = str5.Split(new string[] { "\"\"" }, StringSplitOptions.None);
 

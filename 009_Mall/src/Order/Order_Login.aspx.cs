@@ -67,7 +67,7 @@ namespace Mall.Order
                 user = DateTime.Now.ToString("yyyyMMddhhmmss");
                 Random i = new Random();
                 user = user + i.Next(100000);
-                pwd = "123456";
+                pwd = Guid.NewGuid().ToString("N");
                 model.UserName = user;
                 model.UserPwd = pwd;
                 Shop.Models.MemberModels service = new Shop.Models.MemberModels();

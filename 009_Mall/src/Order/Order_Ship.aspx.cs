@@ -22,6 +22,10 @@ namespace Mall.Order
             if(Request["post"]!=null)
             {
                 MShipMModels msm = new MShipMModels();
+                if (Session["model_order"] == null)
+                {
+                    Response.Redirect("/order/order_address.aspx");
+                }
                 model_ordern = (MODEL.MOrder)Session["model_order"];
                 model_ordern.EmsNo = Request["post"];
                 model_ordern.EmsIntro = Request["ctl00_MainPlace_ddl_SendTime_SendTime"]+Request["memo_text"];

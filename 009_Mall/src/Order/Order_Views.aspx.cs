@@ -22,8 +22,13 @@ namespace Mall.Order
             StringBuilder sb = new StringBuilder();
             MODEL.MOrder model = new MODEL.MOrder();
             model = bll_order.GetorderById(id);
+            MemberModels bll_user = new MemberModels();
+            string userid = bll_user.GetUserIdByName(bll_user.CheckUserId());
             DataTable dt = new DataTable();
-            dt = bll_order.GetOrderMoreById(id);
+            if (model.Userid.ToString() == userid)
+            {
+                dt = bll_order.GetOrderMoreById(id);
+            }
             
             foreach (DataRow row in dt.Rows)
             {
@@ -33,12 +38,12 @@ namespace Mall.Order
 
                 sb.Append("<tr bgcolor='#FFFFFF' height='30'><td align='center' valign='middle'>");
                 sb.Append("<a href='/index/views?productid=" + model_p.Id + "'>");
-                sb.Append(model_p.ProductName);
+                sb.Append(HttpUtility.HtmlEncode(model_p.ProductName));
                 sb.Append("</a></td><td>");
                 string[] s =row["ProductMoreInfo"].ToString().Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
-                sb.Append(s[0]);
+                sb.Append(HttpUtility.HtmlEncode(s[0]));
                 sb.Append("</td><td>");
-                sb.Append(s[1]);
+                sb.Append(HttpUtility.HtmlEncode(s[1]));
                 sb.Append("</td><td>");
                 sb.Append(model_p.Price);
                 sb.Append("</td><td>");

@@ -21,6 +21,10 @@ namespace Mall.Order
              string linbank=Request["linbank"]==null?"0":Request["linbank"].ToString();
              MODEL.MOrder model_order=new MODEL.MOrder();
              model_order = (MODEL.MOrder)Session["model_order"];
+             if (model_order == null)
+             {
+                 Response.Redirect("/order/order_address.aspx");
+             }
              MPayMModels bll_pay = new MPayMModels();
              model_order.Paytype=Convert.ToInt32(linbank);
              if (payid=="web")
@@ -54,6 +58,10 @@ namespace Mall.Order
                     new MODEL.MProduct();
                 p.Priductid = Convert.ToInt32(infos);
                 p.CountBuy = Convert.ToInt32(pp2);
+                if (p.CountBuy < 1)
+                {
+                    continue;
+                }
                 p.Cima = pp3_2;
                 p.Yanse = pp3_1;
                 product = bll_product.GetProductById(p.Priductid.ToString());

@@ -276,7 +276,7 @@ namespace Shop.Controllers
         public ActionResult AddProduct()
         {
             string ProductName = HttpContext.Request["ProductName"] == null ? "0" : HttpContext.Request["ProductName"].ToString();
-            string ClassId = HttpContext.Request["ClassId"] == null ? "" : HttpContext.Request["ClassId"].ToString();
+            string ClassId = HttpContext.Request["ClassId"] == null ? "0" : HttpContext.Request["ClassId"].ToString();
             string Price = HttpContext.Request["Price"] == null ? "0" : HttpContext.Request["Price"].ToString();
             string State = HttpContext.Request["State"] == null ? "0" : HttpContext.Request["State"].ToString();
             string Stock = HttpContext.Request["Stock"] == null ? "0" : HttpContext.Request["Stock"].ToString();
@@ -287,7 +287,7 @@ namespace Shop.Controllers
             string Content = HttpContext.Request["Content"] == null ? "" : HttpContext.Request["Content"].ToString();
             string AddDate = HttpContext.Request["AddDate"] == null ? DateTime.Now.ToString() : HttpContext.Request["AddDate"].ToString();
             string ClickCount = HttpContext.Request["ClickCount"] == null ? "0" : HttpContext.Request["ClickCount"].ToString();
-            string BuyCount = HttpContext.Request["BuyCount"] == null ? "" : HttpContext.Request["BuyCount"].ToString();
+            string BuyCount = HttpContext.Request["BuyCount"] == null ? "0" : HttpContext.Request["BuyCount"].ToString();
             string UserName = HttpContext.Request["UserName"] == null ? "0" : HttpContext.Request["UserName"].ToString();
             string Point = HttpContext.Request["Point"] == null ? "0" : HttpContext.Request["Point"].ToString();
             string IsHtml = HttpContext.Request["IsHtml"] == null ? "0" : HttpContext.Request["IsHtml"].ToString();
@@ -297,7 +297,7 @@ namespace Shop.Controllers
             MODEL.MProduct mpro = new MODEL.MProduct();
             mpro.ProductName = ProductName;
             mpro.Classid = Convert.ToInt32(ClassId);
-            mpro.Price = Convert.ToInt32(Price);
+            mpro.Price = Convert.ToDecimal(Price);
             mpro.State = Convert.ToInt32(State);
             mpro.Stock = Convert.ToInt32(Stock);
             mpro.Brand = Convert.ToInt32(Brand);
@@ -311,7 +311,7 @@ namespace Shop.Controllers
             mpro.UserName = Convert.ToInt32(UserName);
             mpro.Point = Convert.ToInt32(Point);
             mpro.IntroMore = IntroMore.Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", "");
-            mpro.IsHtml = false;
+            mpro.IsHtml = IsHtml == "1" || IsHtml == "true";
 
             mpro.Url = Url;
             Models.ProductModels pm = new Shop.Models.ProductModels();
@@ -336,7 +336,7 @@ namespace Shop.Controllers
         {
             string id = HttpContext.Request["ID"] == null ? "0" : HttpContext.Request["ID"].ToString();
             string ProductName = HttpContext.Request["ProductName"] == null ? "0" : HttpContext.Request["ProductName"].ToString();
-            string ClassId = HttpContext.Request["ClassId"] == null ? "" : HttpContext.Request["ClassId"].ToString();
+            string ClassId = HttpContext.Request["ClassId"] == null ? "0" : HttpContext.Request["ClassId"].ToString();
             string Price = HttpContext.Request["Price"] == null ? "0" : HttpContext.Request["Price"].ToString();
             string State = HttpContext.Request["State"] == null ? "0" : HttpContext.Request["State"].ToString();
             string Stock = HttpContext.Request["Stock"] == null ? "0" : HttpContext.Request["Stock"].ToString();
@@ -358,7 +358,7 @@ namespace Shop.Controllers
             mpro.ProductName = ProductName;
             mpro.Id = Convert.ToInt32(id);
             mpro.Classid = Convert.ToInt32(ClassId);
-            mpro.Price = Convert.ToInt32(Price);
+            mpro.Price = Convert.ToDecimal(Price);
             mpro.State = Convert.ToInt32(State);
             mpro.Stock = Convert.ToInt32(Stock);
             mpro.Brand = Convert.ToInt32(Brand);
@@ -371,7 +371,7 @@ namespace Shop.Controllers
             mpro.BuyCount = Convert.ToInt32(BuyCount);
             mpro.UserName = Convert.ToInt32(UserName);
             mpro.Point = Convert.ToInt32(Point);
-            mpro.IsHtml = false;
+            mpro.IsHtml = IsHtml == "1" || IsHtml == "true";
             mpro.Url = Url;
             mpro.IntroMore = IntroMore.Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", "");
             Models.ProductModels pm = new Shop.Models.ProductModels();
@@ -561,13 +561,13 @@ namespace Shop.Controllers
                 k.Append("<a href='/index/views?productid=");
                 k.Append(mmp.Id.ToString());
                 k.Append("'>");
-                k.Append(mmp.ProductName);
+                k.Append(HttpUtility.HtmlEncode(mmp.ProductName));
                 k.Append("</a></td><td>");
                 string[] zy = new string[] { "{$yc$}" };
                 string[] n = dr["ProductMoreInfo"].ToString().Split(zy, StringSplitOptions.None);
-                k.Append(n[0]);
+                k.Append(HttpUtility.HtmlEncode(n[0]));
                 k.Append("</td><td>");
-                k.Append(n[1]);
+                k.Append(HttpUtility.HtmlEncode(n[1]));
                 k.Append("</td><td>");
                 k.Append(mmp.Price.ToString());
                 k.Append("</td><td>");
@@ -819,7 +819,7 @@ namespace Shop.Controllers
             m.Id = Convert.ToInt32(id);
             m.Name = Name;
             m.Intro = Intro;
-            m.Price = Convert.ToInt32(Price);
+            m.Price = Convert.ToDecimal(Price);
             m.Flag = Flag == "0" ? true : false;
 
 
@@ -849,8 +849,8 @@ namespace Shop.Controllers
             m.Id = Convert.ToInt32(id);
             m.Name = Name;
             m.Intro = Intro;
-            m.Price = Convert.ToInt32(Price);
-            m.Flag = true;
+            m.Price = Convert.ToDecimal(Price);
+            m.Flag = Flag == "0" ? true : false;
 
 
 

@@ -23,22 +23,42 @@ namespace Shop.Controllers
 
         public ActionResult HomePage()
         {
+            if (HttpContext.Session["Msuser"] == null)
+            {
+                return RedirectToAction("login", "managemc3system");
+            }
             return View();
         }
         public ActionResult Pub()
         {
+            if (HttpContext.Session["Msuser"] == null)
+            {
+                return RedirectToAction("login", "managemc3system");
+            }
             return View();
         }
         public ActionResult Sms()
         {
+            if (HttpContext.Session["Msuser"] == null)
+            {
+                return RedirectToAction("login", "managemc3system");
+            }
             return View();
         }
         public ActionResult link()
         {
+            if (HttpContext.Session["Msuser"] == null)
+            {
+                return RedirectToAction("login", "managemc3system");
+            }
             return View();
         }
         public ActionResult UserInfo()
         {
+            if (HttpContext.Session["Msuser"] == null)
+            {
+                return RedirectToAction("login", "managemc3system");
+            }
             return View();
         }
         public ActionResult Logout()

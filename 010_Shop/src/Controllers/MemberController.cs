@@ -31,7 +31,9 @@ namespace Shop.Controllers
             String r_code = ranmdom.Next(1000, 9999).ToString();
 
             TempData["regmember_r_code"] = r_code;
-            if (HttpContext.Request.Form["email"] != null)
+            string issued_r_code = HttpContext.Session["regmember_r_code"] as string;
+            HttpContext.Session["regmember_r_code"] = r_code;
+            if (HttpContext.Request.Form["email"] != null && issued_r_code != null && HttpContext.Request.Form["r_code"] == issued_r_code)
             {
                 #region
                 Model_Member.Email = HttpContext.Request.Form["email"] == null ? "" : HttpContext.Request.Form["email"].ToString();
@@ -96,7 +98,7 @@ namespace Shop.Controllers
             string num = HttpContext.Request["num"] == null ? string.Empty : HttpContext.Request["num"].ToString();
             if (!string.IsNullOrEmpty(num))
             {
-                if (num == HttpContext.Session["sms_code"].ToString())
+                if (num == Convert.ToString(HttpContext.Session["sms_code"]))
                 {
                     HttpContext.Response.Redirect("/member/reg_mobileok");
                 }
@@ -105,7 +107,7 @@ namespace Shop.Controllers
                     HttpContext.Response.Write("<script language='javascript'>");
                     HttpContext.Response.Write("alert('验证码错误,请确认。');");
                     HttpContext.Response.Write("</script>");
-                    HttpContext.Response.Write("<meta http-equiv=refresh content='0;URL=/member/reg_mobile?sep=2&mobile=" + mobile + "'>");
+                    HttpContext.Response.Write("<meta http-equiv=refresh content='0;URL=/member/reg_mobile?sep=2&mobile=" + HttpUtility.UrlEncode(mobile) + "'>");
                 }
 
             }

@@ -81,6 +81,10 @@ namespace Shop.Controllers
                 MShipMModels ship = new MShipMModels();
                 //把前面的值基取出来
                 order = (MODEL.MOrder)TempData["model_order"];
+                if (order == null)
+                {
+                    return RedirectToAction("order_address", "order");
+                }
                 order.EmsNo = HttpContext.Request["post"];
                 order.EmsIntro = HttpContext.Request["ctl00_MainPlace_ddl_SendTime_SendTime"] + HttpContext.Request["memo_text"];
                 order.EmsInfo = ship.GetShipNameByid(order.EmsNo);
@@ -128,6 +132,10 @@ namespace Shop.Controllers
 
             MOrder model = new MOrder();
             model = (MOrder)TempData["model_order"];
+            if (model == null)
+            {
+                return RedirectToAction("order_address", "order");
+            }
             //获取支付银行 以上是支付宝
             MPayMModels pay = new MPayMModels();
             model.Paytype = Convert.ToInt32(gp2bx);
@@ -176,6 +184,10 @@ namespace Shop.Controllers
                 MODEL.MProduct pp = new MODEL.MProduct();
                 mm.Priductid = Convert.ToInt32(proInfo);
                 mm.CountBuy = Convert.ToInt32(buyNum);
+                if (mm.CountBuy < 1)
+                {
+                    continue;
+                }
                 mm.Cima = cima2;
                 mm.Yanse = yanse2;
                 pp = pro.GetProductById(mm.Priductid.ToString());
@@ -202,8 +214,12 @@ namespace Shop.Controllers
             //总订单
             MOrder mio = new MOrder();
             mio = m.GetorderById(ordrnum);
+            string username = HttpContext.Session["MemberName"] == null ? string.Empty : HttpContext.Session["MemberName"].ToString();
             DataTable dtarticle = new DataTable();
-            dtarticle = m.GetOrderMoreById(ordrnum);
+            if (username != string.Empty && mio.Userid.ToString() == new MemberModels().GetUserIdByName(username))
+            {
+                dtarticle = m.GetOrderMoreById(ordrnum);
+            }
             //显示单项
             foreach (DataRow dr in dtarticle.Rows)
             {
@@ -213,13 +229,13 @@ namespace Shop.Controllers
                 sb.Append("<a href='/index/views?productid=");
                 sb.Append(p.Id);
                 sb.Append("'>");
-                sb.Append(p.ProductName);
+                sb.Append(HttpUtility.HtmlEncode(p.ProductName));
                 sb.Append("</a></td><td>");
                 //取出颜码
                 string[] tempstr = dr["ProductMoreInfo"].ToString().Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
-                sb.Append(tempstr[0]);
+                sb.Append(HttpUtility.HtmlEncode(tempstr[0]));
                 sb.Append("</td><td>");
-                sb.Append(tempstr[1]);
+                sb.Append(HttpUtility.HtmlEncode(tempstr[1]));
                 sb.Append("</td><td>");
                 sb.Append(p.Price);
                 sb.Append("</td><td>");
@@ -286,6 +302,10 @@ namespace Shop.Controllers
                         string tempContent = string.Empty;
                         tempStr = productInfo.Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
                         string buyNum = tempStr[0];
+                        if (Convert.ToInt32(buyNum) < 1)
+                        {
+                            continue;
+                        }
                         //取颜码
                         tempContent = tempStr[1].Replace(" ", "");
                         tempStr = tempContent.Split(new string[] { @"""""" }, StringSplitOptions.None);
@@ -387,7 +407,7 @@ namespace Shop.Controllers
                         //注册会员  根据登陆名设计规律
                         Random rmstr = new Random();
                         username = username + rmstr.Next(100000).ToString();
-                        pwd = "123456";
+                        pwd = Guid.NewGuid().ToString("N");
                         MODEL.MMember mbmodel = new MODEL.MMember();
                         mbmodel.UserName = username;
                         mbmodel.UserPwd = pwd;

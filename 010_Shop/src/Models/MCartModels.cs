@@ -51,7 +51,7 @@ namespace Shop.Models
                 StringBuilder sbr = new StringBuilder();
                 foreach (string item in favStrList)
                 {
-                    if (item != fav)
+                    if (item != fav && item != "")
                     {
                         sbr.Append(item); sbr.Append(",");
                     }
@@ -100,12 +100,16 @@ namespace Shop.Models
                
             }
             string sqlInster = string.Empty;
+            if (dt.Rows.Count == 0)
+            {
+                return b;
+            }
             string favStr = dt.Rows[0]["fav"].ToString();
             string[] favStrList = favStr.Split(','); ;
             StringBuilder sbr = new StringBuilder();
             foreach (string item in favStrList)
             {
-                if (item != fav)
+                if (item != fav && item != "")
                 {
                     sbr.Append(item); sbr.Append(",");
                 }

@@ -66,7 +66,7 @@ namespace Shop.Models
             bool flog = false;
             model.RootId = 0;
             model.Child = 0;
-            model.Depth = 0;
+            model.Depth = GetDepth(model.ParentId.ToString());
             model.Readme = "";
             model.OrderId = 0;
             string str_sql = " update [tb_mc_class] set ClassName='" + EscapeSql(model.ClassName) + "', ParentId=" +
@@ -109,7 +109,7 @@ namespace Shop.Models
             try
             {
                 dt = oleDb.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, sql_page).Tables[0];
-                allcount = oleDb.ExecuteScalar(ZenderenConfig.ConnectionStringA, CommandType.Text, "select count(*) from [tb_mc_class]").ToString();
+                allcount = oleDb.ExecuteScalar(ZenderenConfig.ConnectionStringA, CommandType.Text, "select count(*) from [tb_mc_class] where " + whereStr).ToString();
             }
             catch (Exception)
             {

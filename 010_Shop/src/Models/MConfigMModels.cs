@@ -25,7 +25,7 @@ namespace Shop.Models
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public bool AddConfig(MBrand model)
+        public bool AddConfig(MConfig model)
         {
             bool flag = false;
             string sql;

@@ -148,6 +148,7 @@ namespace Shop.Models
             json.success = true;
             foreach (string str_f in str_files)
             {
+                if (dt.Rows.Count == 0) break;
                 json.AddItem(str_f, dt.Rows[0][str_f].ToString());
             }
             json.ItemOk();

@@ -190,7 +190,7 @@ namespace Shop.Models
             string html = string.Empty;
             DataTable dt = new DataTable();
             dt = GetPayInfoByFiter(" id= "+ ToSqlNumber(id));
-            html = dt.Rows[0]["name"].ToString();
+            html = dt.Rows.Count == 0 ? string.Empty : dt.Rows[0]["name"].ToString();
             return html;
         }
 

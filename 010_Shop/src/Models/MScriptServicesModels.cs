@@ -23,7 +23,8 @@ namespace Shop.Models
             string jsonStr = string.Empty;
             //JSON NEW
             BLL.DTreeJSONHelper json = new BLL.DTreeJSONHelper();
-            DataSet dataSet = null;
+            DataSet dataSet = new DataSet();
+            dataSet.Tables.Add();
 
             OleDb db = new OleDb();//数据库访问
             //SQL

@@ -136,7 +136,7 @@ namespace Shop.Models
         public bool CreateMemberS(MODEL.MMember model)
         {
 
-            bool OK = true;
+            bool OK = false;
             AdoHelper HELPER = new OleDb();
             string Sql = @"INSERT INTO [TB_MC_User]
            ([UserName]
@@ -397,7 +397,7 @@ namespace Shop.Models
         public bool CreateMemberTemp(MODEL.MMember model)
         {
 
-            bool OK = true;
+            bool OK = false;
             AdoHelper HELPER = new OleDb();
             if (string.IsNullOrEmpty(model.UserName)) model.UserName = model.Email;
             string Sql = @"INSERT INTO [TB_MC_User]
@@ -453,7 +453,7 @@ namespace Shop.Models
             DataTable dt_dd = new DataTable();
             try
             {
-                dt_dd = HELPER.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql).Tables[0];
+                YES = HELPER.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, Sql) > 0;
             }
             catch (Exception ex)
             {
@@ -463,7 +463,7 @@ namespace Shop.Models
 
         public void SendMsg(string smspass, string smsrpass, string sitepass, string MobileNo, string Smscontent, ref string Rcontent)
         {
-            string bbb = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + sitepass + "&x_content=" +
+            string bbb = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + smspass + "&x_content=" +
                 Smscontent + "&x_sitepass=" + sitepass;
             using (System.Net.WebClient web = new System.Net.WebClient())
             {

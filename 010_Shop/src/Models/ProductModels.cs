@@ -186,6 +186,7 @@ namespace Shop.Models
 
             foreach (string file in files)
             {
+                if (dt.Rows.Count == 0) break;
                 jh.AddItem(file, dt.Rows[0][file].ToString().Replace("\r\n", "</br>").Replace("\r", "").Replace("\n", ""));
             }
             jh.ItemOk();
@@ -288,11 +289,11 @@ namespace Shop.Models
                 sb.Append("<LI style='width:121px; float:left; overflow:hidden' ><a href='/index/views?Productid=");
                 sb.Append(dr["id"].ToString());
                 sb.Append("'><IMG  width='121' height='155'  alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'><span  style='width:500px;  text-align:left;  float:left;  display:block;'>");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</span><SPAN   class=price>￥");
                 sb.Append(dr["price"].ToString());
                 sb.Append("</SPAN></A> </LI>");
@@ -338,11 +339,11 @@ namespace Shop.Models
                 sb.Append("<LI  style='width:121px; float:left; overflow:hidden'  ><a href='/index/views?Productid=");
                 sb.Append(dr["id"].ToString());
                 sb.Append("'><IMG  width='121' height='155' alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'><span  style='width:500px;  text-align:left;  float:left;  display:block;'>");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</span><SPAN   class=price>￥");
                 sb.Append(dr["price"].ToString());
                 sb.Append("</SPAN></A> </LI>");
@@ -384,11 +385,11 @@ namespace Shop.Models
 
                 sb.Append(dr["id"].ToString());
                 sb.Append("'   hm-31  target=_blank><IMG  style='margin-left:0px' width='160' alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'><SPAN >");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</SPAN></A>");
 
             }
@@ -434,11 +435,11 @@ namespace Shop.Models
 
                 sb.Append(dr["id"].ToString());
                 sb.Append("'><IMG alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'> <SPAN class=title>");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</SPAN> </A><P>现价：<SPAN   class=hl2>￥");
                 sb.Append(dr["price"].ToString());
                 sb.Append("</SPAN></P></LI>");
@@ -484,11 +485,11 @@ namespace Shop.Models
                 sb.Append("<DD><a href='/index/views?Productid=");
                 sb.Append(dr["id"].ToString());
                 sb.Append("'   hm-31  target=_blank><IMG  style='margin-left:0px' width='160' alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'><SPAN >");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</SPAN></A>");
 
             }
@@ -531,11 +532,11 @@ namespace Shop.Models
                 sb.Append("<DD><a href='/index/views?Productid=");
                 sb.Append(dr["id"].ToString());
                 sb.Append("'   hm-31  target=_blank><IMG  style='margin-left:0px' width='160' alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("' src='");
                 sb.Append(dw);
                 sb.Append("'><SPAN >");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</SPAN></A>");
 
             }
@@ -619,11 +620,11 @@ namespace Shop.Models
 
                     sb.Append(product["id"].ToString());
                     sb.Append("'><IMG width='121' height='155' alt='");
-                    sb.Append(product["productname"].ToString());
+                    sb.Append(HttpUtility.HtmlEncode(product["productname"].ToString()));
                     sb.Append("' src='");
                     sb.Append(dw);
                     sb.Append("'><span  style='width:500px;  text-align:left;  float:left;  display:block;'>");
-                    sb.Append(product["productname"].ToString());
+                    sb.Append(HttpUtility.HtmlEncode(product["productname"].ToString()));
                     sb.Append("</span><SPAN   class='price'>￥");
                     sb.Append(product["price"].ToString());
 
@@ -665,12 +666,12 @@ namespace Shop.Models
                 sb.Append("<li class='fl '  style=' list-style-type:none;width:109px; float:left; overflow:hidden' ><A href='/index/views?productid=");
                 sb.Append(dr["id"].ToString());
                 sb.Append("'   target=_blank><IMG width='108' height='115' border='0' alt='");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("'   src='");
                 sb.Append(dw);
                 sb.Append("'>");
                 sb.Append("<span  style='width:500px;  text-align:left;  float:left;  display:block;'>");
-                sb.Append(dr["productname"].ToString());
+                sb.Append(HttpUtility.HtmlEncode(dr["productname"].ToString()));
                 sb.Append("</span></A></li>");
 
             }

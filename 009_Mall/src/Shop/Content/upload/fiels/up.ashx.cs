@@ -19,7 +19,7 @@ namespace Shop.Content.upload.fiels
         {
             StringBuilder nameStr = new StringBuilder();
 
-            string url = context.Request.UrlReferrer.ToString();
+            string url = Convert.ToString(context.Request.UrlReferrer);
 
             int uploadCount = context.Request.Files.Count;
             if (uploadCount == 0)
