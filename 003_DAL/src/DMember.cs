@@ -90,7 +90,7 @@ namespace DAL
             prams[11].Value = model.Qq;
             prams[12].Value = model.Msn;
             prams[13].Value = model.Sex;
-            prams[14].Value = model.BirthDay;
+            prams[14].Value = model.BirthDay == System.DateTime.MinValue ? (object)System.DBNull.Value : model.BirthDay;
             prams[15].Value = model.ZipCode;
             prams[16].Value = model.Fax;
             prams[17].Value = model.Oline;

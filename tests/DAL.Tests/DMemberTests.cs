@@ -28,7 +28,9 @@ namespace DAL.Tests
         [Fact]
         public void Login_accepts_the_right_password_only()
         {
-            _dal.Create(Member("login1", "Secret"));
+            MMember noBirthday = Member("login1", "Secret");
+            noBirthday.BirthDay = default(DateTime);
+            Assert.True(int.Parse(_dal.Create(noBirthday)) > 0);
 
             Assert.True(_dal.Login("login1", "Secret", "10.0.0.1"));
             Assert.False(_dal.Login("login1", "secret", "10.0.0.1"));
