@@ -74,6 +74,7 @@ namespace Site.Tests
             Assert.Contains("购物流程", Svc(c, "articleclassinfobypid", "id", "102"));
             Assert.Equal("{success:'true'}", Svc(c, "updateclassinfo", "ClassName", "女鞋", "ParentId", "1", "Intro", "i", "id", id));
             Assert.Contains("\"ClassName\":\"女鞋\"", Svc(c, "loadclassinfo", "id", id));
+            Assert.Equal(site.Sql("select depth+1 from tb_mc_class where id=1"), site.Sql("select depth from tb_mc_class where id=" + id));
             Assert.Equal("{success:'true'}", Svc(c, "deleteclassinfo", "id", id));
             Assert.Equal("{\"success\":true,\"data\":{}}", Svc(c, "loadclassinfo", "id", id));
         }
