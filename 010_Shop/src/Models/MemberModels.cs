@@ -463,11 +463,11 @@ namespace Shop.Models
 
         public void SendMsg(string smspass, string smsrpass, string sitepass, string MobileNo, string Smscontent, ref string Rcontent)
         {
-            string bbb = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + smspass + "&x_content=" +
+            string smsUrl = "http://www.smsgateway.example/content/webservices/sms.ashx?no=" + MobileNo + "&x_passo=" + smsrpass + "&x_pass=" + smspass + "&x_content=" +
                 Smscontent + "&x_sitepass=" + sitepass;
             using (System.Net.WebClient web = new System.Net.WebClient())
             {
-                Rcontent = web.DownloadString(bbb);
+                Rcontent = web.DownloadString(smsUrl);
             }
         }
         //***********************************************************
