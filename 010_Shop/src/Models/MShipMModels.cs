@@ -244,13 +244,13 @@ namespace Shop.Models
         /// <returns></returns>
         public string GetShipPriceByid(string id)
         {
-            string str_sname = string.Empty;
+            string str_sprice = string.Empty;
             DataTable dtable = new DataTable();
             dtable = GetShipByShip(" id=" + SafeIds(id));
             // The price comes back as the database value's string form. The same existing-id
             // precondition applies here.
-            str_sname = dtable.Rows[0]["price"].ToString();
-            return str_sname;
+            str_sprice = dtable.Rows[0]["price"].ToString();
+            return str_sprice;
         }
 
         /// <summary>
