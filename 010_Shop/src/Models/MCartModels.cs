@@ -143,12 +143,12 @@ namespace Shop.Models
             {
                 return str;
             }
-            string imgXm = "select * from [tb_mc_fav] where userid=" + userid;
+            string sql = "select * from [tb_mc_fav] where userid=" + userid;
             DataTable dt = new DataTable();
             OleDb db = new OleDb();
             try
             {
-                dt = db.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, imgXm).Tables[0];
+                dt = db.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, sql).Tables[0];
             }
             catch (Exception ex)
             {

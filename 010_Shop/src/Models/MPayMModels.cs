@@ -168,10 +168,10 @@ namespace Shop.Models
         {
             DataTable dt = new DataTable();
             OleDb db = new OleDb();
-            string Imgstr = "  select  * from [tb_mc_pay] where " + fiter;
+            string str = "  select  * from [tb_mc_pay] where " + fiter;
             try
             {
-                dt = db.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, Imgstr).Tables[0];
+                dt = db.ExecuteDataset(ZenderenConfig.ConnectionStringA, CommandType.Text, str).Tables[0];
 
             }
             catch (Exception ex)
