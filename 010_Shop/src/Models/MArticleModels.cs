@@ -334,7 +334,7 @@ namespace Shop.Models
 
         private static OleDbParameter Param(string name, string value)
         {
-            return new OleDbParameter(name, (object)value ?? string.Empty);
+            return new OleDbParameter(name, value ?? string.Empty);
         }
 
         /// <summary>

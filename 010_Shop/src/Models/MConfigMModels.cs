@@ -332,7 +332,7 @@ namespace Shop.Models
         private static OleDbParameter Param(string name, string value)
         {
             // A null value is sent as an empty string, so the parameter never carries a null.
-            return new OleDbParameter(name, (object)value ?? string.Empty);
+            return new OleDbParameter(name, value ?? string.Empty);
         }
 
         /// <summary>

@@ -274,7 +274,7 @@ namespace Shop.Models
 
         private static OleDbParameter Param(string name, string value)
         {
-            return new OleDbParameter(name, (object)value ?? string.Empty);
+            return new OleDbParameter(name, value ?? string.Empty);
         }
 
         /// <summary>
