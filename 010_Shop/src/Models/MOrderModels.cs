@@ -223,7 +223,6 @@ namespace Shop.Models
         public System.Data.DataTable AllOrderByFiter(string fiter)
         {
 
-            DataTable dtOrder = new DataTable();
             OleDb oleDbH = new OleDb();
 
             string strSql = "  select  * from [tb_mc_order] where  " + fiter;
@@ -237,8 +236,7 @@ namespace Shop.Models
             catch (Exception)
             {
             }
-            dtOrder = dt;
-            return dtOrder;
+            return dt;
         }
 
         /// <summary>

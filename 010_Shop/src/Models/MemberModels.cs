@@ -247,7 +247,6 @@ namespace Shop.Models
         //该方法用于通过条件查询用户如GetuserInfoByFiter(" username= 'admin'")
         public DataTable GetuserInfoByFiter(string fiter)
         {
-            DataTable dt = new DataTable();
             OleDb HELPER = new OleDb();
             string Sql = "  select  * from [tb_mc_user] where  " + fiter;
             DataTable dt_dd = new DataTable();
@@ -258,8 +257,7 @@ namespace Shop.Models
             catch (Exception ex)
             {
             }
-            dt = dt_dd;
-            return dt;
+            return dt_dd;
         }
 
         public string GetUserIdByName(string username)

@@ -243,8 +243,6 @@ namespace Shop.Models
         public DataTable GetProductByFiter(string tops, string fiter)
         {
 
-            DataTable dt = new DataTable();
-
             OleDb oledb = new OleDb();
 
             string topsstr = tops == "0" ? " " : tops.IndexOf("top") > 0 ? tops : " top  " + tops;
@@ -262,9 +260,7 @@ namespace Shop.Models
 
             }
 
-            dt = dtout;
-
-            return dt;
+            return dtout;
         }
 
         public string GetProductNew()
