@@ -37,12 +37,12 @@ namespace Library.SqlProvider
         /// <summary>
         /// Runs the stored procedure with the given parameter objects.
         /// </summary>
-        public int ExecuteNonQuery(string connectionString, string spName, params object[] parameterValues)
+        public int ExecuteNonQuery(string connectionString, string spName, params object[] commandParameters)
         {
             using (IDbConnection connection = GetConnection(connectionString))
             {
                 connection.Open();
-                return CreateCommand(connection, CommandType.StoredProcedure, spName, parameterValues).ExecuteNonQuery();
+                return CreateCommand(connection, CommandType.StoredProcedure, spName, commandParameters).ExecuteNonQuery();
             }
         }
 
@@ -58,12 +58,12 @@ namespace Library.SqlProvider
         /// <summary>
         /// Runs the stored procedure with the given parameter objects.
         /// </summary>
-        public DataSet ExecuteDataset(string connectionString, string spName, params object[] parameterValues)
+        public DataSet ExecuteDataset(string connectionString, string spName, params object[] commandParameters)
         {
             using (IDbConnection connection = GetConnection(connectionString))
             {
                 connection.Open();
-                return Fill(CreateCommand(connection, CommandType.StoredProcedure, spName, parameterValues));
+                return Fill(CreateCommand(connection, CommandType.StoredProcedure, spName, commandParameters));
             }
         }
 
