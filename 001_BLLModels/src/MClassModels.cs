@@ -78,8 +78,8 @@ namespace BLL.Models
             {
                 strsql = "  select top " + limit + " * from [tb_mc_class] where " + strwhere + "  order by id ";
             }
-            int pageNumber;
-            bool validPaging = int.TryParse(start, out pageNumber) && int.TryParse(limit, out pageNumber);
+            int number;
+            bool validPaging = int.TryParse(start, out number) && int.TryParse(limit, out number);
             DataTable dt = new DataTable();
             string strtotalCount = "0";
             try
