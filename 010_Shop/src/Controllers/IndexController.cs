@@ -129,7 +129,7 @@ namespace Shop.Controllers
             string skipnum = "0";
             string pagecount = "0";
             string fiter = "";
-            string yuju = "0";
+            string totalcount = "0";
 
             string nowpage = "0";
 
@@ -185,7 +185,7 @@ namespace Shop.Controllers
 
 
 
-            DataTable _dt = _Product.GetProductList(skipnum, ref yuju, orderby, fiter, pagesize);
+            DataTable _dt = _Product.GetProductList(skipnum, ref totalcount, orderby, fiter, pagesize);
 
 
             //读取信息列表
@@ -193,10 +193,10 @@ namespace Shop.Controllers
 
 
             pagecount = "0";
-            pagecount = Convert.ToInt32(yuju) % Convert.ToInt32(pagesize) == 0 ? (Convert.ToInt32(yuju) / Convert.ToInt32(pagesize)).ToString() : Convert.ToInt32(yuju) / Convert.ToInt32(pagesize) < 1 ? "1" : (Convert.ToInt32(yuju) / Convert.ToInt32(pagesize) + 1).ToString();
+            pagecount = Convert.ToInt32(totalcount) % Convert.ToInt32(pagesize) == 0 ? (Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize)).ToString() : Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize) < 1 ? "1" : (Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize) + 1).ToString();
 
             TempData["listdt"] = _dt;
-            TempData["countt"] = yuju;
+            TempData["countt"] = totalcount;
             TempData["id"] = id;
             TempData["action"] = action;
             TempData["page"] = nowpage;
@@ -371,7 +371,7 @@ namespace Shop.Controllers
             string skipnum = "0";
             string pagecount = "0";
             string fiter = "";
-            string yuju = "0";
+            string totalcount = "0";
 
             string nowpage = "0";
 
@@ -420,15 +420,15 @@ namespace Shop.Controllers
             DataTable _dt = new DataTable();
 
             MArticleModels _MArticleModels = new MArticleModels();
-            _dt = _MArticleModels.GetArticleAll(skipnum, ref yuju, fiter, pagesize);
+            _dt = _MArticleModels.GetArticleAll(skipnum, ref totalcount, fiter, pagesize);
 
             //读取信息列表
             //总页数
             string totalpagecount = "0";
-            totalpagecount = Convert.ToInt32(yuju) % Convert.ToInt32(pagesize) == 0 ? (Convert.ToInt32(yuju) / Convert.ToInt32(pagesize)).ToString() : Convert.ToInt32(yuju) / Convert.ToInt32(pagesize) < 1 ? "1" : (Convert.ToInt32(yuju) / Convert.ToInt32(pagesize) + 1).ToString();
+            totalpagecount = Convert.ToInt32(totalcount) % Convert.ToInt32(pagesize) == 0 ? (Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize)).ToString() : Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize) < 1 ? "1" : (Convert.ToInt32(totalcount) / Convert.ToInt32(pagesize) + 1).ToString();
 
 
-            TempData["counttnew"] = yuju;
+            TempData["counttnew"] = totalcount;
             TempData["idnew"] = id;
             TempData["actionnew"] = action;
             TempData["pagenew"] = nowpage;
