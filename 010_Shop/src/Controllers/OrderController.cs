@@ -128,7 +128,7 @@ namespace Shop.Controllers
             string username = CheckUserIdOrder();
             //支持支付方式
             string paywapy = HttpContext.Request["payid"] == null ? "" : HttpContext.Request["payid"].ToString();
-            string gp2bx = HttpContext.Request["linbank"] == null ? "0" : HttpContext.Request["linbank"].ToString();
+            string paytype = HttpContext.Request["linbank"] == null ? "0" : HttpContext.Request["linbank"].ToString();
 
             MOrder model = new MOrder();
             model = (MOrder)TempData["model_order"];
@@ -138,10 +138,10 @@ namespace Shop.Controllers
             }
             //获取支付银行 以上是支付宝
             MPayMModels pay = new MPayMModels();
-            model.Paytype = Convert.ToInt32(gp2bx);
+            model.Paytype = Convert.ToInt32(paytype);
             if (paywapy == "web")
             {
-                model.PayInfo = pay.GetPayNameById(gp2bx);
+                model.PayInfo = pay.GetPayNameById(paytype);
             }
             else if (paywapy == "bank")
             {
