@@ -297,8 +297,8 @@ namespace Shop.Controllers
                         string[] tempStr = iteminchar.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
                         string proInfo = tempStr[0];
                         string productInfo = tempStr[1];
-                        string cima2 = string.Empty;
                         string yanse2 = string.Empty;
+                        string cima2 = string.Empty;
                         string tempContent = string.Empty;
                         tempStr = productInfo.Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
                         string buyNum = tempStr[0];
@@ -309,9 +309,9 @@ namespace Shop.Controllers
                         //取颜码
                         tempContent = tempStr[1].Replace(" ", "");
                         tempStr = tempContent.Split(new string[] { @"""""" }, StringSplitOptions.None);
-                        cima2 = tempStr[0].Replace("\"", "");
-                        yanse2 = tempStr[1].Replace("\"", "");
-                        string memo = cima2 + "{$yc$}" + yanse2;
+                        yanse2 = tempStr[0].Replace("\"", "");
+                        cima2 = tempStr[1].Replace("\"", "");
+                        string memo = yanse2 + "{$yc$}" + cima2;
 
                         //生成订单项目
                         MorderMore mM = new MorderMore();
