@@ -206,19 +206,19 @@ namespace Shop.Controllers
             return View();
         }
         public ActionResult Order_Views() {
-            string ordrnum = HttpContext.Request["id"] == null ? "" : HttpContext.Request["id"].ToString(); 
+            string orderid = HttpContext.Request["id"] == null ? "" : HttpContext.Request["id"].ToString(); 
             string html = string.Empty;
             MOrderModels m = new MOrderModels();
             ProductModels pm = new ProductModels();
             StringBuilder sb = new StringBuilder();
             //总订单
             MOrder mio = new MOrder();
-            mio = m.GetorderById(ordrnum);
+            mio = m.GetorderById(orderid);
             string username = HttpContext.Session["MemberName"] == null ? string.Empty : HttpContext.Session["MemberName"].ToString();
             DataTable dtarticle = new DataTable();
             if (username != string.Empty && mio.Userid.ToString() == new MemberModels().GetUserIdByName(username))
             {
-                dtarticle = m.GetOrderMoreById(ordrnum);
+                dtarticle = m.GetOrderMoreById(orderid);
             }
             //显示单项
             foreach (DataRow dr in dtarticle.Rows)
