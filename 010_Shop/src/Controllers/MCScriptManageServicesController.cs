@@ -694,7 +694,7 @@ namespace Shop.Controllers
         public ActionResult AddPay()
         {
             string id = HttpContext.Request["id"] == null ? "0" : HttpContext.Request["id"].ToString();
-            string idName = HttpContext.Request["Name"] == null ? "" : HttpContext.Request["Name"].ToString();
+            string Name = HttpContext.Request["Name"] == null ? "" : HttpContext.Request["Name"].ToString();
             string PayUserName = HttpContext.Request["PayUserName"] == null ? "" : HttpContext.Request["PayUserName"].ToString();
             string PayPass = HttpContext.Request["PayPass"] == null ? "" : HttpContext.Request["PayPass"].ToString();
             string PayKey = HttpContext.Request["PayKey"] == null ? "" : HttpContext.Request["PayKey"].ToString();
@@ -703,7 +703,7 @@ namespace Shop.Controllers
             string Flag = HttpContext.Request["Flag"] == null ? "0" : HttpContext.Request["Flag"].ToString();
             MODEL.MPar m = new MODEL.MPar();
             m.Id = Convert.ToInt32(id);
-            m.Name = idName;
+            m.Name = Name;
             m.PayUserName = PayUserName;
             m.PayPass = PayPass;
             m.PayKey = PayKey;
