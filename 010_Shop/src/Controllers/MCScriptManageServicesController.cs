@@ -257,10 +257,10 @@ namespace Shop.Controllers
         }
         public ActionResult ClassInfoByPid()//商品分类管理
         {
-            string start = HttpContext.Request["id"] == null ? "0" : HttpContext.Request["id"].ToString();
+            string pid = HttpContext.Request["id"] == null ? "0" : HttpContext.Request["id"].ToString();
             Models.MClassModels mcm = new Shop.Models.MClassModels();
             string json = string.Empty;
-            json = mcm.GetInfoByPid(start);
+            json = mcm.GetInfoByPid(pid);
             TempData["JsonsClassinfoPid"] = json;
             return View();
         }
@@ -1234,10 +1234,10 @@ namespace Shop.Controllers
         }
         public ActionResult ArticleClassInfoByPid()
         {
-            string pro = HttpContext.Request["id"] == null ? "" : HttpContext.Request["id"].ToString();
+            string pid = HttpContext.Request["id"] == null ? "" : HttpContext.Request["id"].ToString();
             string json = string.Empty;
             Models.MClassModels mbmm = new Shop.Models.MClassModels();
-            json = mbmm.GetArticleClassInfo(pro);
+            json = mbmm.GetArticleClassInfo(pid);
             TempData["ArticleClassjsons"] = json;
             return View();
         }
