@@ -537,10 +537,10 @@ namespace Shop.Controllers
 
 
 
-            string json = string.Empty;
+            string html = string.Empty;
             Models.MOrderModels mo = new Shop.Models.MOrderModels();
             Models.ProductModels mp = new Shop.Models.ProductModels();
-            System.Text.StringBuilder k = new System.Text.StringBuilder();
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
             MODEL.MOrder mm = new MODEL.MOrder();
             mm = mo.GetorderById(id);
 
@@ -557,26 +557,26 @@ namespace Shop.Controllers
             {
                 MODEL.MProduct mmp = new MODEL.MProduct();
                 mmp = mp.GetProductById(dr["productid"].ToString());
-                k.Append("<tr><td >");
-                k.Append("<a href='/index/views?productid=");
-                k.Append(mmp.Id.ToString());
-                k.Append("'>");
-                k.Append(HttpUtility.HtmlEncode(mmp.ProductName));
-                k.Append("</a></td><td>");
-                string[] zy = new string[] { "{$yc$}" };
-                string[] n = dr["ProductMoreInfo"].ToString().Split(zy, StringSplitOptions.None);
-                k.Append(HttpUtility.HtmlEncode(n[0]));
-                k.Append("</td><td>");
-                k.Append(HttpUtility.HtmlEncode(n[1]));
-                k.Append("</td><td>");
-                k.Append(mmp.Price.ToString());
-                k.Append("</td><td>");
-                k.Append(dr["count"].ToString());
-                k.Append("</td></tr>");
+                sb.Append("<tr><td >");
+                sb.Append("<a href='/index/views?productid=");
+                sb.Append(mmp.Id.ToString());
+                sb.Append("'>");
+                sb.Append(HttpUtility.HtmlEncode(mmp.ProductName));
+                sb.Append("</a></td><td>");
+                string[] separator = new string[] { "{$yc$}" };
+                string[] tempstr = dr["ProductMoreInfo"].ToString().Split(separator, StringSplitOptions.None);
+                sb.Append(HttpUtility.HtmlEncode(tempstr[0]));
+                sb.Append("</td><td>");
+                sb.Append(HttpUtility.HtmlEncode(tempstr[1]));
+                sb.Append("</td><td>");
+                sb.Append(mmp.Price.ToString());
+                sb.Append("</td><td>");
+                sb.Append(dr["count"].ToString());
+                sb.Append("</td></tr>");
             }
-            json = k.ToString();
+            html = sb.ToString();
             Models.MOrderModels mop = new Models.MOrderModels();
-            TempData["mcadminordermoredt"] = json;
+            TempData["mcadminordermoredt"] = html;
             return View();
         }
         public ActionResult AddBrand()
