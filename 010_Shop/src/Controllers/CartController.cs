@@ -63,7 +63,6 @@ namespace Shop.Controllers
                 ModelProduct.Cima = size;
                 ModelProduct.Yanse = colorstr;
                 Model_Product = Product.GetProductById(ModelProduct.Priductid.ToString());
-                int qq = Model_Product.Id;
                 ModelProduct.Model_product = Model_Product;
                 ModelProductListHelper.Add(ModelProduct);
                 #endregion

@@ -575,7 +575,6 @@ namespace Shop.Controllers
                 sb.Append("</td></tr>");
             }
             html = sb.ToString();
-            Models.MOrderModels mop = new Models.MOrderModels();
             TempData["mcadminordermoredt"] = html;
             return View();
         }
