@@ -552,8 +552,8 @@ namespace Shop.Controllers
         {
             string proid = HttpContext.Request["id"] == null ? "" : HttpContext.Request["id"].ToString();
             MemberModels md = new MemberModels();
-            string aa = CheckUserId();
-            string userid = md.GetUserIdByName(aa);
+            string UserName = CheckUserId();
+            string userid = md.GetUserIdByName(UserName);
             new MCartModels().AddFav(userid, proid);
 
             return RedirectToAction("member_fav", "member");
