@@ -55,8 +55,8 @@ namespace Mall.MCScriptManageServices
             minfo.EmsNo = EmsNo;
             minfo.EmsIntro = EmsIntro;
 
-            Shop.Models.MOrderModels MClassModels = new Shop.Models.MOrderModels();
-            bool status = MClassModels.UpdateOrder(minfo);
+            Shop.Models.MOrderModels MOrderModels = new Shop.Models.MOrderModels();
+            bool status = MOrderModels.UpdateOrder(minfo);
             string str = string.Empty;
             if (status)
             {
