@@ -12,9 +12,9 @@ namespace Mall.MCScriptManageServices
             var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
             var jsontxt = string.Empty;
             //公司信息
-            var orderdbll = new MConfigMModels();
+            var configman = new MConfigMModels();
 
-            jsontxt = orderdbll.AllConfig(start, limit, "");
+            jsontxt = configman.AllConfig(start, limit, "");
             Response.Write(jsontxt);
         }
     }

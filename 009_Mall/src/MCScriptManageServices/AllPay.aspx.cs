@@ -12,9 +12,9 @@ namespace Mall.MCScriptManageServices
             var limit = Request["limit"] == null ? "0" : Request["limit"].ToString();
             var jsontxt = string.Empty;
             //付款
-            var orderdbll = new MPayMModels();
+            var paybll = new MPayMModels();
 
-            jsontxt = orderdbll.AllPay(start, limit, "");
+            jsontxt = paybll.AllPay(start, limit, "");
             Response.Write(jsontxt);
         }
     }
