@@ -22,8 +22,8 @@ namespace Mall.MCScriptManageServices
             tn.Img_Logo = Img_Logo;
             tn.Img_LogoB = Img_LogoB;
             tn.Intro = Intro;
-            MBrandMModels mclassman = new MBrandMModels();
-            bool result = mclassman.AddBrand(tn);
+            MBrandMModels mbman = new MBrandMModels();
+            bool result = mbman.AddBrand(tn);
             String Re = string.Empty;
             if (result)
                 Re = "{success:'true'}";

@@ -28,8 +28,8 @@ namespace Mall.MCScriptManageServices
             tn.PayKeyMore = PayKeyMore;
             tn.Intro = Intro;
             tn.Flag = Flag == "0" ? true : false;
-            MPayMModels mclassman = new MPayMModels();
-            bool result = mclassman.AddPay(tn);
+            MPayMModels payman = new MPayMModels();
+            bool result = payman.AddPay(tn);
             String Re = string.Empty;
             if (result)
                 Re = "{success:'true'}";

@@ -26,8 +26,8 @@ namespace Mall.MCScriptManageServices
             tn.Intro = Intro;
             tn.Id = Convert.ToInt32(id);
 
-            MBrandMModels mclassman = new MBrandMModels();
-            bool result = mclassman.UpdateBrand(tn);
+            MBrandMModels mbman = new MBrandMModels();
+            bool result = mbman.UpdateBrand(tn);
             String Re = string.Empty;
             if (result)
                 Re = "{success:'true'}";
