@@ -41,15 +41,15 @@ namespace Mall.Order
                 string OrderIds = dt.Rows[0]["id"].ToString();
 
 
-                string sql1 = string.Empty;
-                sql1 = Request.Cookies["cart"] == null ? "" : Request.Cookies["cart"].Value.ToString();
-                sql1 = Server.UrlDecode(sql1);
+                string cart = string.Empty;
+                cart = Request.Cookies["cart"] == null ? "" : Request.Cookies["cart"].Value.ToString();
+                cart = Server.UrlDecode(cart);
                 string[] ss3;
                 char[] chr3 ={ ',' };
-                ss3 = sql1.Split(chr3);
+                ss3 = cart.Split(chr3);
                 if (ss3.Length == 0)
                 {
-                    ss3[0] = sql1;
+                    ss3[0] = cart;
                 }
                 for (int ii = 0; ii < ss3.Length; ii++)
                 {

@@ -16,9 +16,9 @@ namespace Mall.Order
         public string r_code;
         protected void Page_Load(object sender, EventArgs e)
         {
-            string sql1 = Request.Cookies["cart"] == null ? string.Empty : Request.Cookies["cart"].Value;
-            sql1 = Server.UrlDecode(sql1);
-            if (!string.IsNullOrEmpty(sql1))
+            string cart = Request.Cookies["cart"] == null ? string.Empty : Request.Cookies["cart"].Value;
+            cart = Server.UrlDecode(cart);
+            if (!string.IsNullOrEmpty(cart))
             {
 
             }
