@@ -61,8 +61,8 @@ namespace Mall.Order
                     {
                         string[] arrys1, arrys2,arrys3;
                         string ProductIds;
-                        string Counts, XXCounts, YYCounts;
-                        string XYCounts;
+                        string Counts, yanse, cima;
+                        string productMoreInfo;
 
 
                         arrys1 = ss4.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
@@ -79,9 +79,9 @@ namespace Mall.Order
                         string str5 = arrys2[1].Replace(" ", "");
                         arrys3 = str5.Split(new string[] { "\"\"" }, StringSplitOptions.None);
 
-                        XXCounts = arrys3[0].Replace("\"", "");
-                        YYCounts = arrys3[1].Replace("\"", "");
-                        XYCounts = XXCounts + "{$yc$}" + YYCounts;
+                        yanse = arrys3[0].Replace("\"", "");
+                        cima = arrys3[1].Replace("\"", "");
+                        productMoreInfo = yanse + "{$yc$}" + cima;
 
                       
                         MODEL.MorderMore modelm = new MODEL.MorderMore();
@@ -94,7 +94,7 @@ namespace Mall.Order
                         modelm.Price = Convert.ToDecimal("0.0");
                         modelm.Point = 1;
                         modelm.Count = Convert.ToInt32(Counts);
-                        modelm.ProductMoreInfo = XYCounts;
+                        modelm.ProductMoreInfo = productMoreInfo;
 
                         modelorerm.CreateOrderMore(modelm);
                     }
