@@ -40,7 +40,7 @@ namespace Mall.Order
             cookValue = Server.UrlDecode(cookValue);
             string[] orArry = cookValue.Split(',');
             int intPoint = 0;
-            decimal intPrice = 0;
+            decimal decPrice = 0;
             foreach (string info in orArry)
             {
                 MModelProductListHelper p = new MModelProductListHelper();
@@ -67,10 +67,10 @@ namespace Mall.Order
                 product = bll_product.GetProductById(p.Priductid.ToString());
                 p.Model_product = product;
                 intPoint = intPoint + Convert.ToInt32(product.Point) * Convert.ToInt32(p.CountBuy);
-                intPrice = intPrice + product.Price * Convert.ToInt32(p.CountBuy);
+                decPrice = decPrice + product.Price * Convert.ToInt32(p.CountBuy);
                 plists.Add(p);
             }
-            model_order.Price=intPrice;
+            model_order.Price=decPrice;
             model_order.Point = intPoint;
         }
     }
