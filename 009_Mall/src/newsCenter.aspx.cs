@@ -76,15 +76,15 @@ namespace Mall
             html_str_bottom = (Convert.ToInt32(countt) % Convert.ToInt32(pagesize) == 0) ? (Convert.ToInt32(countt) / Convert.ToInt32(pagesize)).ToString() : ((Convert.ToInt32(countt) / Convert.ToInt32(pagesize)) < 1) ? "1" : (Convert.ToInt32(countt) / Convert.ToInt32(pagesize) + 1).ToString();
 
             #region hots
-            string s;
-            s = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
+            string hislist;
+            hislist = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
 
             Shop.Models.MArticleModels MArticleModels = new Shop.Models.MArticleModels();
             Shop.Models.ProductModels ProductModels = new Shop.Models.ProductModels();
 
             html_str_newsmcview_left_hot = ProductModels.GetProductHotLeft(7);
             html_str_newsmcview_left_new = ProductModels.GetProductnewLeft(7);
-            html_str_newsmcview_left_his = ProductModels.GetProductHisLeft(7, s);
+            html_str_newsmcview_left_his = ProductModels.GetProductHisLeft(7, hislist);
 
             #endregion
             #region 数据列

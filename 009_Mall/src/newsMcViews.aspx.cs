@@ -21,8 +21,8 @@ namespace Mall
         protected void Page_Load(object sender, EventArgs e)
         {
             dt = new DataTable();
-            string s;
-            s = Request["id"] == null ? "0" : Request["id"].ToString();
+            string id;
+            id = Request["id"] == null ? "0" : Request["id"].ToString();
 
             string cookles;
             cookles = Request.Cookies["lastview"] == null ? "" : Request.Cookies["lastview"].Value;
@@ -35,7 +35,7 @@ namespace Mall
             html_str_newsmcview_left_his =   ProductModels.GetProductHisLeft(7,cookles);
 
             int articleId;
-            int.TryParse(s, out articleId);
+            int.TryParse(id, out articleId);
             dt = MArticleModels.GetArticleByFiter("", " id=" + articleId);
         }
     }
