@@ -7,7 +7,6 @@ namespace Mall.MCScriptManageServices
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string s = string.Empty;
             //查询公告最新的十条
             Shop.Models.MArticleModels marbll = new Shop.Models.MArticleModels();
             DataTable dt = new DataTable();
