@@ -44,17 +44,17 @@ namespace Mall.Order
                 string cart = string.Empty;
                 cart = Request.Cookies["cart"] == null ? "" : Request.Cookies["cart"].Value.ToString();
                 cart = Server.UrlDecode(cart);
-                string[] ss3;
+                string[] plist;
                 char[] chr3 ={ ',' };
-                ss3 = cart.Split(chr3);
-                if (ss3.Length == 0)
+                plist = cart.Split(chr3);
+                if (plist.Length == 0)
                 {
-                    ss3[0] = cart;
+                    plist[0] = cart;
                 }
-                for (int ii = 0; ii < ss3.Length; ii++)
+                for (int ii = 0; ii < plist.Length; ii++)
                 {
-                    string ss4 = ss3[ii].ToString();
-                    if (ss4.IndexOf("{$s$}") < 0)
+                    string item = plist[ii].ToString();
+                    if (item.IndexOf("{$s$}") < 0)
                     {
                     }
                     else
@@ -65,7 +65,7 @@ namespace Mall.Order
                         string productMoreInfo;
 
 
-                        arrys1 = ss4.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
+                        arrys1 = item.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
 
                         ProductIds = arrys1[0];
 
