@@ -27,9 +27,9 @@ namespace Mall.Order
                 modelorder.Userid = Convert.ToInt32(MemberModels.GetUserIdByName(user));
 
                 user = DateTime.Now.ToString("yyyyMMddhhmmss");
-                Random i = new Random();
-                user = user + i.Next(100000); 
-                modelorder.OrderNum = user + i.Next(100000, 999999).ToString();
+                Random rnd = new Random();
+                user = user + rnd.Next(100000); 
+                modelorder.OrderNum = user + rnd.Next(100000, 999999).ToString();
 
                 Shop.Models.MOrderModels modelorerm = new Shop.Models.MOrderModels();
                 modelorder.OrderTime = DateTime.Now;

@@ -65,8 +65,8 @@ namespace Mall.Order
             if (Request["ctl00_MainPlace_txtCustomerName"] != null)
             {
                 user = DateTime.Now.ToString("yyyyMMddhhmmss");
-                Random i = new Random();
-                user = user + i.Next(100000);
+                Random rnd = new Random();
+                user = user + rnd.Next(100000);
                 pwd = Guid.NewGuid().ToString("N");
                 model.UserName = user;
                 model.UserPwd = pwd;
