@@ -45,25 +45,25 @@ namespace Mall.Order
             {
                 MModelProductListHelper p = new MModelProductListHelper();
                 string[] u = info.Split(new string[] { "{$s$}" }, StringSplitOptions.None);
-                string infos = u[0];
+                string pid = u[0];
                 string paras=u[1];
                 string[] pp = paras.Split(new string[] { "{$yc$}" }, StringSplitOptions.None);
-                string pp2 = pp[0];
+                string countbuy = pp[0];
                 string pp3 = pp[1].Replace(" ", "");
                 string[] v = pp3.Split(new string[] { "\"\"" }, StringSplitOptions.None);
-                string pp3_1 = v[0].Replace("\"", "");
-                string pp3_2 = v[1].Replace("\"", "");
+                string yanse = v[0].Replace("\"", "");
+                string cima = v[1].Replace("\"", "");
                 ProductModels bll_product = new ProductModels();
                 MODEL.MProduct product =
                     new MODEL.MProduct();
-                p.Priductid = Convert.ToInt32(infos);
-                p.CountBuy = Convert.ToInt32(pp2);
+                p.Priductid = Convert.ToInt32(pid);
+                p.CountBuy = Convert.ToInt32(countbuy);
                 if (p.CountBuy < 1)
                 {
                     continue;
                 }
-                p.Cima = pp3_2;
-                p.Yanse = pp3_1;
+                p.Cima = cima;
+                p.Yanse = yanse;
                 product = bll_product.GetProductById(p.Priductid.ToString());
                 p.Model_product = product;
                 intPoint = intPoint + Convert.ToInt32(product.Point) * Convert.ToInt32(p.CountBuy);
