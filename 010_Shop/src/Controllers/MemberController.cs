@@ -74,10 +74,10 @@ namespace Shop.Controllers
         public ActionResult Reg_Mobile()
         {
             String Username = CheckUserId();
-            MemberModels SqlWhere = new MemberModels();
+            MemberModels bll_user = new MemberModels();
             MODEL.MOrder Model_Order = new MODEL.MOrder();
             DataTable dt = new DataTable();
-            dt = SqlWhere.GetuserInfoByFiter(" username='" + Username.Replace("'", "''") + "'");
+            dt = bll_user.GetuserInfoByFiter(" username='" + Username.Replace("'", "''") + "'");
             DataRow dr = dt.Rows[0];
             Model_Order.RecAddress = dr["address"].ToString();    //地址信息
             Model_Order.RecMobile = dr["mobile"].ToString();    //手机号
@@ -142,7 +142,7 @@ namespace Shop.Controllers
                 HttpContext.Session["sms_code"] = sms_r_code;
 
                 Model_Member.UserName = Username;
-                Model_Member.Id = Convert.ToInt32(SqlWhere.GetUserIdByName(Username));
+                Model_Member.Id = Convert.ToInt32(bll_user.GetUserIdByName(Username));
                 Model_Member.Mobile = HttpContext.Request["ctl00_MainPlace_txtCellphone1"];
 
                 Model_Member.ZipCode = HttpContext.Request["ctl00_MainPlace_txtPostCode1"];
@@ -151,7 +151,7 @@ namespace Shop.Controllers
                     + HttpContext.Request["ctl00_MainPlace_txtAddress"];
                 Model_Member.Name = HttpContext.Request["ctl00_MainPlace_txtCustomerName"];
 
-                SqlWhere.UpdateSimgUser(Model_Member);
+                bll_user.UpdateSimgUser(Model_Member);
 
                 string msg = "您的短信验证码是：" + Convert.ToString(sms_r_code) + ",示例科技技术支持。";
                 msg = HttpContext.Server.UrlEncode(msg);        //转换为URL字符串
@@ -159,9 +159,9 @@ namespace Shop.Controllers
                 string sendmsg = string.Empty;
                 string backMsg = string.Empty;
 
-                SqlWhere.GetSmsPassInfo(ref passport, ref corpID, ref password);
-                SqlWhere.SendMsg(passport, password, corpID, Model_Member.Mobile, msg, ref backMsg);
-                SqlWhere.SetSmsPass(backMsg);
+                bll_user.GetSmsPassInfo(ref passport, ref corpID, ref password);
+                bll_user.SendMsg(passport, password, corpID, Model_Member.Mobile, msg, ref backMsg);
+                bll_user.SetSmsPass(backMsg);
 
                 HttpContext.Response.Redirect("reg_mobile?sep=2&mobile=" + HttpContext.Server.UrlEncode(Model_Member.Mobile));   //提交到下一步验证码
             }
@@ -190,7 +190,7 @@ namespace Shop.Controllers
         {
             String UserName = CheckUserId();
             MODEL.MMember Model_Member = new MODEL.MMember();
-            MemberModels SqlWhere = new MemberModels();
+            MemberModels bll_user = new MemberModels();
             DataTable dt = new DataTable();
 
             Shop.Models.MAdModels adm = new MAdModels();
@@ -198,7 +198,7 @@ namespace Shop.Controllers
             admodel = adm.GetAdById("23");
             TempData["member_center_mad"] = admodel;
 
-            dt = SqlWhere.GetuserInfoByFiter("  Username='" + UserName.Replace("'", "''") + "' ");
+            dt = bll_user.GetuserInfoByFiter("  Username='" + UserName.Replace("'", "''") + "' ");
             
          
             Model_Member.Id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
@@ -224,11 +224,11 @@ namespace Shop.Controllers
         {
             String UserName = CheckUserId();
             // 连接类
-            MemberModels SqlWhere = new MemberModels();
-            MOrderModels SqlWhereOrder = new MOrderModels();
-            String Userid = SqlWhere.GetuserInfoByFiter(" 1=1 and username='" + UserName.Replace("'", "''") + "' ").Rows[0]["id"].ToString();
+            MemberModels bll_user = new MemberModels();
+            MOrderModels bll_order = new MOrderModels();
+            String Userid = bll_user.GetuserInfoByFiter(" 1=1 and username='" + UserName.Replace("'", "''") + "' ").Rows[0]["id"].ToString();
             //取得一个用户的定单列表
-            DataTable dt = SqlWhereOrder.AllOrderByFiter("1=1 and userid=" + Userid + " ");
+            DataTable dt = bll_order.AllOrderByFiter("1=1 and userid=" + Userid + " ");
             String html_int = string.Empty;
             StringBuilder Sb_Html = new StringBuilder();
             if (dt.Rows.Count == 0)
@@ -269,11 +269,11 @@ namespace Shop.Controllers
         {
             String Username = CheckUserId();
             MODEL.MMember Model_Member = new MODEL.MMember();
-            MemberModels SqlWhere = new MemberModels();
+            MemberModels bll_user = new MemberModels();
 
             DataTable dt = new DataTable();
 
-            dt = SqlWhere.GetuserInfoByFiter("  Username='" + Username.Replace("'", "''") + "' ");
+            dt = bll_user.GetuserInfoByFiter("  Username='" + Username.Replace("'", "''") + "' ");
             Model_Member.UserName = dt.Rows[0]["username"].ToString();
             Model_Member.Id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             
@@ -294,7 +294,7 @@ namespace Shop.Controllers
                     Model_Member.UserPwdQuestion = UserQuestion;
                     Model_Member.UserPwdPwd = UserAnswer;
 
-                    SqlWhere.ChangePwdAnswer(Model_Member);
+                    bll_user.ChangePwdAnswer(Model_Member);
                     TempData["member_pwd_result"] = "yes";
                 }
                 else
@@ -312,9 +312,9 @@ namespace Shop.Controllers
         {
             String Username = CheckUserId();
             MODEL.MMember Model_Member = new MODEL.MMember();
-            MemberModels SqlWhere = new MemberModels();
+            MemberModels bll_user = new MemberModels();
             DataTable dt = new DataTable();
-            dt = SqlWhere.GetuserInfoByFiter("  Username='" + Username.Replace("'", "''") + "' ");
+            dt = bll_user.GetuserInfoByFiter("  Username='" + Username.Replace("'", "''") + "' ");
             Model_Member.Id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             Model_Member.UserName = Convert.IsDBNull(dt.Rows[0]["username"]) ? "" : dt.Rows[0]["username"].ToString();
             Model_Member.Point = Convert.IsDBNull(dt.Rows[0]["point"]) ? 0 : Convert.ToInt32(dt.Rows[0]["point"].ToString());
@@ -354,7 +354,7 @@ namespace Shop.Controllers
                 Model_Member.Msn = msn;
 
                 //修改个人中心信息
-                SqlWhere.UpdateCenterUser(Model_Member);
+                bll_user.UpdateCenterUser(Model_Member);
             }
             return View();
         }
@@ -445,12 +445,12 @@ namespace Shop.Controllers
             String pwdn = HttpContext.Request["pwdn"] == null ? string.Empty : HttpContext.Request["pwdn"].ToString();
             string UserName = CheckUserId();
             MODEL.MMember Model_Member = new MODEL.MMember();
-            MemberModels SqlWhere = new MemberModels();
+            MemberModels bll_user = new MemberModels();
             if (!string.IsNullOrEmpty(pwdo))
             {
                 Model_Member.UserName = UserName;
                 Model_Member.UserPwd = pwdn;
-                SqlWhere.ChangePwd(Model_Member, pwdo);
+                bll_user.ChangePwd(Model_Member, pwdo);
             }
             return View();
         }

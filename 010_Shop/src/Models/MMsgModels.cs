@@ -15,11 +15,11 @@ namespace Shop.Models
         public bool AddMsg(String userid, String content)
         {
             Boolean bret = false;
-            String SqlWhere = "insert into [tb_mc_msg] (userid,content,addDtate) values ( ?, ? ,'"+DateTime.Now.ToString()+"'  )";
+            String strSql = "insert into [tb_mc_msg] (userid,content,addDtate) values ( ?, ? ,'"+DateTime.Now.ToString()+"'  )";
             OleDb db = new OleDb();
             try
             {
-                db.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, SqlWhere,
+                db.ExecuteNonQuery(ZenderenConfig.ConnectionStringA, CommandType.Text, strSql,
                     new System.Data.OleDb.OleDbParameter("@userid", userid), new System.Data.OleDb.OleDbParameter("@content", content ?? string.Empty));
                 bret = true;
             }
