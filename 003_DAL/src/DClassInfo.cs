@@ -178,9 +178,9 @@ namespace DAL
             }
             foreach (DataRow MyRow in dt.Rows)
             {
-                MClassInfo news = new MClassInfo();
-                news = FillModel(MyRow);
-                cla.Add(news);
+                MClassInfo model = new MClassInfo();
+                model = FillModel(MyRow);
+                cla.Add(model);
             }
             OutInfo = resultinfo;
             return cla;
@@ -230,9 +230,9 @@ namespace DAL
             }
             foreach (DataRow MyRow in dt.Rows)
             {
-                MClassInfo news = new MClassInfo();
-                news = FillModel(MyRow);
-                cla.Add(news);
+                MClassInfo model = new MClassInfo();
+                model = FillModel(MyRow);
+                cla.Add(model);
             }
             return cla;
          }
@@ -245,18 +245,18 @@ namespace DAL
         /// <param name="m_dr">表格中的一行数据集</param>
         private MClassInfo FillModel(DataRow m_dr)
         {
-            MClassInfo NewsInfo = null;
-            NewsInfo = new MClassInfo();
-            NewsInfo.ID = Convert.ToInt32(m_dr["ID"].ToString());
-            NewsInfo.Child = Convert.ToInt32(m_dr["Child"].ToString());
-            NewsInfo.ClassName = m_dr["ClassName"].ToString();
-            NewsInfo.Depth = Convert.ToInt32(m_dr["Depth"].ToString());
-            NewsInfo.Intro = m_dr["Intro"].ToString();
-            NewsInfo.OrderId = Convert.ToInt32(m_dr["OrderId"].ToString());
-            NewsInfo.ParentId = Convert.ToInt32(m_dr["ParentId"].ToString());
-            NewsInfo.Readme = m_dr["Readme"].ToString();
-            NewsInfo.RootId = Convert.ToInt32(m_dr["RootId"].ToString());
-            return NewsInfo;
+            MClassInfo model = null;
+            model = new MClassInfo();
+            model.ID = Convert.ToInt32(m_dr["ID"].ToString());
+            model.Child = Convert.ToInt32(m_dr["Child"].ToString());
+            model.ClassName = m_dr["ClassName"].ToString();
+            model.Depth = Convert.ToInt32(m_dr["Depth"].ToString());
+            model.Intro = m_dr["Intro"].ToString();
+            model.OrderId = Convert.ToInt32(m_dr["OrderId"].ToString());
+            model.ParentId = Convert.ToInt32(m_dr["ParentId"].ToString());
+            model.Readme = m_dr["Readme"].ToString();
+            model.RootId = Convert.ToInt32(m_dr["RootId"].ToString());
+            return model;
 
         }
 
@@ -266,14 +266,14 @@ namespace DAL
         /// <param name="m_dt">表格数据集 </param>
         private List<MClassInfo> FillModel(DataTable m_dt)
         {
-            List<MClassInfo> Newslist = new List<MClassInfo>();
+            List<MClassInfo> cla = new List<MClassInfo>();
             foreach (DataRow MyRow in m_dt.Rows)
             {
-                MClassInfo news = new MClassInfo();
-                news = FillModel(MyRow);
-                Newslist.Add(news);
+                MClassInfo model = new MClassInfo();
+                model = FillModel(MyRow);
+                cla.Add(model);
             }
-            return Newslist;
+            return cla;
         }
 
         #endregion 
